@@ -1,6 +1,7 @@
 using UnityEngine;
 [System.Serializable]
 public class WeaponLauncher : MonoBehaviour {
+	public enum EnumArma { MachineGun = 0, MisilSmall = 1, MisilBig = 2 }
 	public GameObject PrefabBullet_0;
 	public GameObject PrefabBullet_1;
 	public GameObject PrefabBullet_2;

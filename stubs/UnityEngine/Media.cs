@@ -1,0 +1,108 @@
+// Stand-in for the engine's sound, rendering and web types, as plain data: an AudioSource remembers
+// what it played, renderers and materials keep their values, and WWW makes a real HTTP POST of its
+// form through the machine's proxy setting (http_proxy), giving empty text when the request fails.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public sealed class AudioClip : Object { }
+
+    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+
+    public sealed class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop, mute, playOnAwake = true;
+        public float pitch = 1, volume = 1;
+        public AudioRolloffMode rolloffMode;
+        public bool isPlaying { get; private set; }
+        public List<AudioClip> played = new List<AudioClip>();
+
+        public void Play() { isPlaying = true; played.Add(clip); }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip c) => played.Add(c);
+        public void PlayOneShot(AudioClip c, float volumeScale) => played.Add(c);
+        internal override void Cloned() { played = new List<AudioClip>(); isPlaying = false; }
+    }
+
+    public static class AudioListener
+    {
+        public static float volume = 1;
+    }
+
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        public Material() { }
+        public Material(Material source) { color = source.color; name = source.name; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        Material own;
+        public Material sharedMaterial;
+        // Reading the material gives this renderer its own copy, as the engine does.
+        public Material material
+        {
+            get
+            {
+                if (own == null) own = sharedMaterial != null ? new Material(sharedMaterial) : new Material();
+                return own;
+            }
+            set { own = value; sharedMaterial = value; }
+        }
+        internal override void Cloned() { own = own != null ? new Material(own) : null; }
+    }
+
+    public sealed class MeshRenderer : Renderer { }
+
+    public sealed class ParticleSystem : Component
+    {
+        public Color startColor = Color.white;
+    }
+
+    public static class GL
+    {
+        public static bool revertBackfacing { get; private set; }
+        public static void SetRevertBackfacing(bool revert) => revertBackfacing = revert;
+    }
+
+    public sealed class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+        public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value));
+        public void AddField(string fieldName, int value) => AddField(fieldName, value.ToString());
+    }
+
+    public sealed class WWW
+    {
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+        readonly Task<string> request;
+        public string url { get; }
+
+        public WWW(string url, WWWForm form)
+        {
+            this.url = url;
+            request = Send(url, form);
+        }
+
+        static async Task<string> Send(string url, WWWForm form)
+        {
+            try
+            {
+                using (var response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false))
+                    return response.IsSuccessStatusCode ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : "";
+            }
+            catch (Exception) { return ""; }
+        }
+
+        public bool isDone => request.IsCompleted;
+        public string text => request.IsCompleted ? request.Result : "";
+        public string error => isDone && text == "" ? "request failed" : null;
+        internal void Wait() => request.Wait(TimeSpan.FromSeconds(20));
+    }
+}

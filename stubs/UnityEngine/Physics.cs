@@ -1,0 +1,432 @@
+// Stand-in for the engine's physics, plainly: bodies move by their velocity each fixed step; box and
+// sphere colliders overlap as world-aligned boxes and report OnTriggerEnter / OnCollisionEnter when
+// they start to overlap; raycasts and sphere overlaps; wheel colliders find the ground under them and
+// push, turn and hold up their body. Also the Camera, with its screen projection.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+    public sealed class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public float drag;
+        public float angularDrag = 0.05f;
+        public float mass = 1;
+        public bool useGravity = true;
+        public bool isKinematic;
+        public Vector3 centerOfMass;
+        public Vector3 position { get => transform.position; set => transform.position = value; }
+
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+        {
+            switch (mode)
+            {
+                case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
+                case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
+                case ForceMode.Impulse: velocity += force / mass; break;
+                default: velocity += force; break;
+            }
+        }
+
+        // The push falls off with distance to nothing at the radius; the upwards modifier lifts it.
+        public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier = 0)
+        {
+            var d = transform.position - explosionPosition;
+            float dist = d.magnitude;
+            if (radius > 0 && dist > radius) return;
+            var dir = (d.normalized + Vector3.up * (upwardsModifier > 0 ? 0.3f : 0)).normalized;
+            if (dir.sqrMagnitude < 1e-6f) dir = Vector3.up;
+            float falloff = radius > 0 ? 1 - dist / radius : 1;
+            velocity += dir * (force * falloff / mass);
+        }
+    }
+
+    public class Collider : Component
+    {
+        bool isEnabled = true;
+        public bool enabled { get => isEnabled; set => isEnabled = value; }
+        public bool isTrigger;
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (var t = transform; t != null; t = t.parent)
+                {
+                    var rb = t.GetComponent<Rigidbody>();
+                    if (rb != null) return rb;
+                }
+                return null;
+            }
+        }
+
+        internal virtual bool Solid => true;
+        internal virtual (Vector3 min, Vector3 max) Box() => (transform.position, transform.position);
+        public Bounds bounds { get { var (a, b) = Box(); return new Bounds((a + b) / 2, b - a); } }
+
+        internal static (Vector3, Vector3) Corners(Transform t, Vector3 center, Vector3 size)
+        {
+            var min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
+            var max = new Vector3(float.MinValue, float.MinValue, float.MinValue);
+            for (int i = 0; i < 8; i++)
+            {
+                var local = center + Vector3.Scale(size / 2, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1));
+                var w = t.TransformPoint(local);
+                min = new Vector3(Math.Min(min.x, w.x), Math.Min(min.y, w.y), Math.Min(min.z, w.z));
+                max = new Vector3(Math.Max(max.x, w.x), Math.Max(max.y, w.y), Math.Max(max.z, w.z));
+            }
+            return (min, max);
+        }
+    }
+
+    public struct Bounds
+    {
+        public Vector3 center, size;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public Vector3 min => center - size / 2;
+        public Vector3 max => center + size / 2;
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        internal override (Vector3 min, Vector3 max) Box() => Corners(transform, center, size);
+    }
+
+    public sealed class SphereCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+        internal override (Vector3 min, Vector3 max) Box()
+        {
+            var s = transform.lossyScale;
+            float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+            var c = transform.TransformPoint(center);
+            return (c - Vector3.one * r, c + Vector3.one * r);
+        }
+    }
+
+    public struct WheelFrictionCurve
+    {
+        public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+    }
+
+    public struct WheelHit
+    {
+        public Collider collider;
+        public Vector3 point, normal;
+        public float force, forwardSlip, sidewaysSlip;
+    }
+
+    public sealed class WheelCollider : Collider
+    {
+        public float radius = 0.4f;
+        public float suspensionDistance = 0.3f;
+        public float motorTorque, brakeTorque, steerAngle;
+        public float mass = 1;
+        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
+        public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
+        public float rpm { get; internal set; }
+        public bool isGrounded => grounded;
+        internal bool grounded;
+        internal WheelHit hit;
+        internal override bool Solid => false;
+
+        public bool GetGroundHit(out WheelHit h)
+        {
+            h = grounded ? hit : default;
+            return grounded;
+        }
+    }
+
+    public struct ContactPoint
+    {
+        public Vector3 point, normal;
+        public Collider thisCollider, otherCollider;
+    }
+
+    public class Collision
+    {
+        public Collider collider;
+        public ContactPoint[] contacts;
+        public Vector3 relativeVelocity;
+        public GameObject gameObject => collider.gameObject;
+        public Transform transform => collider.transform;
+        public Rigidbody rigidbody => collider.attachedRigidbody;
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public Vector3 point, normal;
+        public float distance;
+        public Transform transform => collider?.transform;
+        public Rigidbody rigidbody => collider?.attachedRigidbody;
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        static readonly List<Collider> colliders = new List<Collider>();
+        static readonly List<Rigidbody> bodies = new List<Rigidbody>();
+        static readonly HashSet<(int, int)> touching = new HashSet<(int, int)>();
+
+        internal static void Track(Component c)
+        {
+            if (c is Collider col) colliders.Add(col);
+            else if (c is Rigidbody rb) bodies.Add(rb);
+            else if (c is Camera cam) Camera.all.Add(cam);
+        }
+
+        internal static void Forget(GameObject go)
+        {
+            colliders.RemoveAll(c => c.gameObject == (object)go);
+            bodies.RemoveAll(b => b.gameObject == (object)go);
+            Camera.all.RemoveAll(c => c.gameObject == (object)go);
+        }
+
+        internal static void Clear() { colliders.Clear(); bodies.Clear(); touching.Clear(); Camera.all.Clear(); }
+
+        static bool Live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy;
+        static bool LiveCollider(Collider c) => Live(c) && c.enabled && c.Solid;
+
+        // Where the colliders stand at the start of a step; the wheels look for the ground in it.
+        static List<(Collider c, Vector3 min, Vector3 max)> stepBoxes;
+
+        internal static void Step(float dt)
+        {
+            stepBoxes = colliders.Where(LiveCollider).Select(c => { var (a, b) = c.Box(); return (c, a, b); }).ToList();
+            foreach (var rb in bodies.ToList())
+                if (Live(rb) && !rb.isKinematic) Move(rb, dt);
+            stepBoxes = null;
+            Contacts();
+        }
+
+        static void Move(Rigidbody rb, float dt)
+        {
+            var wheels = rb.GetComponentsInChildren<WheelCollider>().Where(w => w.enabled).ToArray();
+            bool grounded = false;
+            if (wheels.Length > 0) grounded = Drive(rb, wheels, dt);
+            if (rb.useGravity && !grounded) rb.velocity += gravity * dt;
+            if (rb.drag > 0) rb.velocity *= Math.Max(0, 1 - rb.drag * dt);
+            rb.transform.position += rb.velocity * dt;
+        }
+
+        // The wheels under a body: each finds the collider just under it; the grounded ones push the
+        // body along its forward axis, the front ones turn it by their steer angle in proportion to its
+        // speed, and their sideways grip takes away sideways speed. They hold the body up on the ground.
+        static bool Drive(Rigidbody rb, WheelCollider[] wheels, float dt)
+        {
+            var body = rb.transform;
+            var own = new HashSet<Collider>(rb.GetComponentsInChildren<Collider>());
+            Vector3 fwd = Flat(body.forward), right = Flat(body.right);
+            float vF = Vector3.Dot(rb.velocity, fwd), vS = Vector3.Dot(rb.velocity, right);
+            float torque = 0, steer = 0, lift = 0, grip = 0, traction = 0;
+            int grounded = 0, front = 0;
+            float frontZ = float.MinValue, backZ = float.MaxValue;
+            foreach (var w in wheels)
+            {
+                float z = body.InverseTransformPoint(w.transform.position).z;
+                frontZ = Math.Max(frontZ, z); backZ = Math.Min(backZ, z);
+            }
+            foreach (var w in wheels)
+            {
+                var origin = w.transform.position;
+                w.grounded = Raycast(new Ray(origin + Vector3.up * 0.05f, Vector3.down), out var h, w.radius + w.suspensionDistance + 0.05f, c => !own.Contains(c) && !c.isTrigger);
+                w.rpm = vF / (2 * Mathf.PI * w.radius) * 60;
+                if (body.InverseTransformPoint(w.transform.position).z > (frontZ + backZ) / 2) { steer += w.steerAngle; front++; }
+                if (!w.grounded) continue;
+                grounded++;
+                w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal, force = rb.mass * 9.81f / wheels.Length, sidewaysSlip = vS * 3.6f, forwardSlip = 0 };
+                torque += w.motorTorque;
+                lift += h.point.y + w.radius - origin.y;
+                grip += Mathf.Clamp01(w.sidewaysFriction.asymptoteValue / 20000f);
+                traction += Mathf.Clamp01(w.forwardFriction.asymptoteValue / 20000f);
+            }
+            if (grounded == 0) return false;
+            float radius = wheels[0].radius;
+            vF += torque / (radius * rb.mass) * (traction / grounded) * dt;
+            float wheelBase = Math.Max(1, frontZ - backZ);
+            if (front > 0)
+            {
+                float yaw = vF * (float)Math.Tan(steer / front * Mathf.Deg2Rad) / wheelBase * dt * Mathf.Rad2Deg;
+                body.rotation = Quaternion.AngleAxis(yaw, Vector3.up) * body.rotation;
+            }
+            vS *= 1 - 0.5f * (grip / grounded);
+            fwd = Flat(body.forward); right = Flat(body.right);
+            float vY = Math.Max(0, rb.velocity.y);
+            rb.velocity = fwd * vF + right * vS + Vector3.up * vY;
+            body.position += Vector3.up * (lift / grounded);
+            return true;
+        }
+
+        static Vector3 Flat(Vector3 v) { v.y = 0; return v.normalized; }
+
+        static void Contacts()
+        {
+            var live = colliders.Where(LiveCollider).ToList();
+            var boxes = live.ToDictionary(c => c, c => c.Box());
+            var moving = live.Where(c => c.attachedRigidbody != null).ToList();
+            var movingSet = new HashSet<Collider>(moving);
+            var now = new HashSet<(int, int)>();
+            var events = new List<(Collider a, Collider b)>();
+            foreach (var a in moving)
+            {
+                var ra = a.attachedRigidbody;
+                foreach (var b in live)
+                {
+                    if (a == (object)b) continue;
+                    var rbb = b.attachedRigidbody;
+                    if (rbb == (object)ra) continue;
+                    if (rbb != null && b.id < a.id && movingSet.Contains(b)) continue;
+                    if (!Overlap(boxes[a], boxes[b])) continue;
+                    var key = a.id < b.id ? (a.id, b.id) : (b.id, a.id);
+                    now.Add(key);
+                    if (!touching.Contains(key)) events.Add((a, b));
+                }
+            }
+            touching.Clear();
+            touching.UnionWith(now);
+            foreach (var (a, b) in events)
+            {
+                if (!LiveCollider(a) || !LiveCollider(b)) continue;
+                if (a.isTrigger || b.isTrigger)
+                {
+                    Tell(a, "OnTriggerEnter", b);
+                    Tell(b, "OnTriggerEnter", a);
+                }
+                else
+                {
+                    var point = Mid(boxes[a], boxes[b]);
+                    Tell(a, "OnCollisionEnter", MakeCollision(b, a, point));
+                    Tell(b, "OnCollisionEnter", MakeCollision(a, b, point));
+                }
+            }
+        }
+
+        static Collision MakeCollision(Collider other, Collider self, Vector3 point)
+        {
+            var rv = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (self.attachedRigidbody?.velocity ?? Vector3.zero);
+            return new Collision
+            {
+                collider = other, relativeVelocity = rv,
+                contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other } }
+            };
+        }
+
+        // The message goes to the collider's object and to its body's object.
+        static void Tell(Collider self, string message, object arg)
+        {
+            Host.Send(self.gameObject, message, arg);
+            var rb = self.attachedRigidbody;
+            if (rb != null && rb.gameObject != (object)self.gameObject) Host.Send(rb.gameObject, message, arg);
+        }
+
+        static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
+            a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
+
+        static Vector3 Mid((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
+            new Vector3((Math.Max(a.min.x, b.min.x) + Math.Min(a.max.x, b.max.x)) / 2,
+                        (Math.Max(a.min.y, b.min.y) + Math.Min(a.max.y, b.max.y)) / 2,
+                        (Math.Max(a.min.z, b.min.z) + Math.Min(a.max.z, b.max.z)) / 2);
+
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, c => true);
+        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity, c => true);
+
+        static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, Func<Collider, bool> accept)
+        {
+            hit = default;
+            float best = maxDistance;
+            bool found = false;
+            var boxes = stepBoxes ?? colliders.Where(LiveCollider).Select(c => { var (a, b) = c.Box(); return (c, a, b); }).ToList();
+            foreach (var (c, min, max) in boxes)
+            {
+                if (!accept(c)) continue;
+                if (!Slab(ray, min, max, out float t, out Vector3 n) || t > best) continue;
+                best = t; found = true;
+                hit = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = n };
+            }
+            return found;
+        }
+
+        static bool Slab(Ray r, Vector3 min, Vector3 max, out float t, out Vector3 normal)
+        {
+            float tmin = 0, tmax = float.PositiveInfinity;
+            normal = Vector3.up;
+            var n = -r.direction;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = i == 0 ? r.origin.x : i == 1 ? r.origin.y : r.origin.z;
+                float d = i == 0 ? r.direction.x : i == 1 ? r.direction.y : r.direction.z;
+                float lo = i == 0 ? min.x : i == 1 ? min.y : min.z;
+                float hi = i == 0 ? max.x : i == 1 ? max.y : max.z;
+                if (Math.Abs(d) < 1e-9f) { if (o < lo || o > hi) { t = 0; return false; } continue; }
+                float t1 = (lo - o) / d, t2 = (hi - o) / d;
+                if (t1 > t2) (t1, t2) = (t2, t1);
+                if (t1 > tmin)
+                {
+                    tmin = t1;
+                    normal = new Vector3(i == 0 ? -Math.Sign(d) : 0, i == 1 ? -Math.Sign(d) : 0, i == 2 ? -Math.Sign(d) : 0);
+                }
+                tmax = Math.Min(tmax, t2);
+                if (tmin > tmax) { t = 0; return false; }
+            }
+            t = tmin;
+            return true;
+        }
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius)
+        {
+            var list = new List<Collider>();
+            foreach (var c in colliders)
+            {
+                if (!LiveCollider(c)) continue;
+                var (min, max) = c.Box();
+                var closest = new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
+                if ((closest - position).sqrMagnitude <= radius * radius) list.Add(c);
+            }
+            return list.ToArray();
+        }
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        internal static readonly List<Camera> all = new List<Camera>();
+        public float fieldOfView = 60;
+        public float nearClipPlane = 0.3f, farClipPlane = 1000;
+        Matrix4x4? projection;
+
+        public float aspect => (float)Screen.width / Screen.height;
+        public Matrix4x4 projectionMatrix
+        {
+            get => projection ?? Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
+            set => projection = value;
+        }
+        public void ResetProjectionMatrix() => projection = null;
+        public void ResetWorldToCameraMatrix() { }
+
+        public static Camera[] allCameras => all.Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToArray();
+        public static Camera main => allCameras.FirstOrDefault(c => c.gameObject.tag == "MainCamera");
+
+        float TanHalf => (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            var c = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            if (Math.Abs(c.z) < 1e-6f) c.z = 1e-6f;
+            float x = c.x / (c.z * TanHalf * aspect), y = c.y / (c.z * TanHalf);
+            return new Vector3((x + 1) / 2 * Screen.width, (y + 1) / 2 * Screen.height, c.z);
+        }
+
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            var d = new Vector3((2 * s.x / Screen.width - 1) * TanHalf * aspect, (2 * s.y / Screen.height - 1) * TanHalf, 1);
+            return new Ray(transform.position, transform.rotation * d);
+        }
+    }
+}

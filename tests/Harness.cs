@@ -11,7 +11,7 @@ public static class Play
 {
     public static readonly List<string> Out = new List<string>();
 
-    public static void Boot(string level, int seed = 1)
+    public static void Boot(string level, System.Action prepare = null, int seed = 1)
     {
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N") + ".txt");
         Out.Clear();
@@ -24,6 +24,7 @@ public static class Play
         VariablesGlobales.VehiculosDestruidos = 0;
         VariablesGlobales.MostrarBotonesRankings = false;
         PlayerCar_Script.CurrentGear = 0;
+        prepare?.Invoke();
         Game.Boot(level);
     }
 

@@ -3,6 +3,7 @@
 // form through the machine's proxy setting (http_proxy), giving empty text when the request fails.
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -80,7 +81,7 @@ namespace UnityEngine
 
     public sealed class WWW
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+        static readonly Dictionary<string, HttpClient> clients = new Dictionary<string, HttpClient>();
         readonly Task<string> request;
         public string url { get; }
 
@@ -90,11 +91,27 @@ namespace UnityEngine
             request = Send(url, form);
         }
 
+        // One client for each proxy setting that the process has had.
+        static HttpClient Client()
+        {
+            var proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY") ?? "";
+            lock (clients)
+            {
+                if (!clients.TryGetValue(proxy, out var client))
+                {
+                    var handler = new HttpClientHandler { UseProxy = proxy != "" };
+                    if (proxy != "") handler.Proxy = new WebProxy(proxy);
+                    clients[proxy] = client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(15) };
+                }
+                return client;
+            }
+        }
+
         static async Task<string> Send(string url, WWWForm form)
         {
             try
             {
-                using (var response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false))
+                using (var response = await Client().PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false))
                     return response.IsSuccessStatusCode ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : "";
             }
             catch (Exception) { return ""; }

@@ -25,7 +25,6 @@ namespace UnityEngine
         static readonly List<(Object target, float time)> destroyQueue = new List<(Object, float)>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        internal static bool creatingPrefab;
         static bool building;
         static string pendingLevel;
         static float fixedAccumulator;
@@ -382,7 +381,7 @@ namespace UnityEngine
             var list = new List<FieldInfo>();
             for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false)) list.Add(f);
+                    if ((f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined(typeof(SerializeField), false)) list.Add(f);
             return serialized[type] = list.ToArray();
         }
 

@@ -59,7 +59,7 @@ namespace UnityEngine
         public int layer;
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, Host.creatingPrefab) { }
+        public GameObject(string name) : this(name, false) { }
         public GameObject(string name, params Type[] components) : this(name)
         {
             foreach (var t in components) AddComponent(t);

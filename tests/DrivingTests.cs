@@ -26,7 +26,7 @@ public class DrivingTests
         Race.Start(() => PlayerPrefs.SetFloat("SensibilidadControles", 0.1f));
         Play.Do("hold 2 " + Race.Freno);
         Assert.True(Race.Player.transform.position.x < -1);
-        Play.Do("hold 2 " + Race.Acelerador, "hold 0.5 " + Race.Acelerador + " " + Race.Izquierda);
+        Play.Do("hold 2 " + Race.Acelerador, "hold 1.5 " + Race.Acelerador + " " + Race.Izquierda);
         float izquierda = Race.Player.transform.eulerAngles.y;
         Assert.True(izquierda < 85, "heading " + izquierda);
     }

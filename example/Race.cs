@@ -62,7 +62,7 @@ public static partial class Levels
         var de = p.explosionMisil.AddComponent<DamageExplosion>();
         de.ExplosionRadius = 20;
         de.ExplosionForce = 1000;
-        de.Damage = 60;
+        de.Damage = 15;
         p.balaAmetralladora = Bala("BalaAmetralladora", 20, p.impacto, false);
         p.balaLaser = Bala("BalaLaser", 30, p.impacto, false);
         p.misilGrande = Bala("MisilGrande", 0, p.explosionMisil, true);

@@ -57,7 +57,7 @@ public class CombatTests
     public void TheBigMissilesExplosionDamagesAndPushesWhatIsInItsRadius()
     {
         Race.Start();
-        Play.Find<ManejadorPowerUps>("ManejadorPowerUps").SendMessage("ReceptorPOWERUP", "SeleccionarMisilesGrandes");
+        GameObject.Find("ManejadorPowerUps").SendMessage("ReceptorPOWERUP", "SeleccionarMisilesGrandes");
         var cerca = Blanco(0, 25, -200);
         var lado = Blanco(1, 28, -190);
         var lejos = Blanco(2, 80, -200);

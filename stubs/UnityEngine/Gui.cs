@@ -13,16 +13,11 @@ namespace UnityEngine
         public int width = 64, height = 64;
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
+    public class Texture2D : Texture { }
 
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     public class GUIStyle
@@ -37,8 +32,6 @@ namespace UnityEngine
     {
         public GUIStyle label = new GUIStyle();
         public GUIStyle textField = new GUIStyle();
-        public GUIStyle button = new GUIStyle();
-        public GUIStyle box = new GUIStyle();
         public GUIStyle horizontalSlider = new GUIStyle();
         public GUIStyle horizontalSliderThumb = new GUIStyle();
     }
@@ -100,9 +93,7 @@ namespace UnityEngine
         }
 
         public static void Label(Rect position, string text) => Record("label", text, position);
-        public static void Label(Rect position, Texture image) => Record("texture", image?.name, position);
         public static void DrawTexture(Rect position, Texture image) => Record("texture", image?.name, position);
-        public static void Box(Rect position, string text) => Record("label", text, position);
 
         public static string TextField(Rect position, string text, int maxLength)
         {
@@ -117,8 +108,6 @@ namespace UnityEngine
             Record("field", text, position);
             return text;
         }
-
-        public static string TextField(Rect position, string text) => TextField(position, text, int.MaxValue);
     }
 
     public static class GUIUtility
@@ -249,6 +238,5 @@ namespace UnityEngine
         public string text = "";
         public int fontSize;
         public Vector2 pixelOffset;
-        public Color color = Color.white;
     }
 }

@@ -85,7 +85,7 @@ namespace UnityEngine
             finally { building = false; }
             foreach (var go in objects.ToList())
                 if (!go.destroyed && !go.isPrefab && go.activeInHierarchy) AwakeObject(go);
-            FlushDestroys(true);
+            FlushDestroys();
         }
 
         static void AwakeObject(GameObject go)
@@ -150,8 +150,6 @@ namespace UnityEngine
             return m != null && m.GetParameters().Length == args ? m : null;
         }
 
-        internal static bool Has(MonoBehaviour mb, string name) => Method(mb.GetType(), name, 0) != null;
-
         internal static void Call(MonoBehaviour mb, string name, object arg = null, bool withArg = false)
         {
             var m = Method(mb.GetType(), name, withArg ? 1 : 0);
@@ -214,7 +212,6 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += FrameTime;
 
             for (int pass = 0; pass < 10; pass++)
             {
@@ -254,7 +251,7 @@ namespace UnityEngine
             Each("OnGUI");
             Input.EndFrame();
 
-            FlushDestroys(false);
+            FlushDestroys();
             if (pendingLevel != null)
             {
                 var name = pendingLevel;
@@ -278,9 +275,9 @@ namespace UnityEngine
             destroyQueue.Add((o, Time.time + t));
         }
 
-        static void FlushDestroys(bool onlyImmediate)
+        static void FlushDestroys()
         {
-            var due = destroyQueue.Where(d => onlyImmediate ? d.time <= Time.time : d.time <= Time.time + 1e-5f).ToList();
+            var due = destroyQueue.Where(d => d.time <= Time.time + 1e-5f).ToList();
             foreach (var d in due)
             {
                 destroyQueue.Remove(d);
@@ -334,7 +331,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(Transform src, Dictionary<Object, Object> map, List<GameObject> created)
         {
-            var go = new GameObject(src.gameObject.name, true) { tag = src.gameObject.tag, layer = src.gameObject.layer };
+            var go = new GameObject(src.gameObject.name, true) { tag = src.gameObject.tag };
             go.isPrefab = false;
             go.selfActive = src.gameObject.selfActive;
             created.Add(go);
@@ -432,11 +429,6 @@ namespace UnityEngine
             Step(r);
             if (!r.done) routines.Add(r);
             return r;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (var r in routines.Where(r => r.owner == (object)owner)) r.done = true;
         }
 
         static void Step(Routine r)

@@ -8,11 +8,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero => new Vector2(0, 0);
-        public float magnitude => (float)Math.Sqrt(x * x + y * y);
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public override string ToString() => $"({x:0.##}, {y:0.##})";
@@ -26,7 +21,6 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
-        public static Vector3 down => new Vector3(0, -1, 0);
         public static Vector3 forward => new Vector3(0, 0, 1);
         public static Vector3 right => new Vector3(1, 0, 0);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
@@ -155,7 +149,6 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1) { }
         public static Color white => new Color(1, 1, 1, 1);
         public static Color black => new Color(0, 0, 0, 1);
-        public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
         public static bool operator ==(Color p, Color q) => p.r == q.r && p.g == q.g && p.b == q.b && p.a == q.a;
         public static bool operator !=(Color p, Color q) => !(p == q);
         public override bool Equals(object o) => o is Color c && c == this;
@@ -251,21 +244,14 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public const float Infinity = float.PositiveInfinity;
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
-        public static float Min(float a, float b) => Math.Min(a, b);
-        public static float Max(float a, float b) => Math.Max(a, b);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
-        public static float Tan(float f) => (float)Math.Tan(f);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
     }
 
     public static class Random
@@ -275,7 +261,6 @@ namespace UnityEngine
         // The int form leaves out its maximum, as the engine's does.
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-        public static float value => (float)rng.NextDouble();
     }
 
     public struct Ray

@@ -16,14 +16,13 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop, mute;
         public float pitch = 1, volume = 1;
         public AudioRolloffMode rolloffMode;
         public bool isPlaying { get; private set; }
         public List<AudioClip> played = new List<AudioClip>();
 
         public void Play() { isPlaying = true; played.Add(clip); }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip c) => played.Add(c);
         public void PlayOneShot(AudioClip c, float volumeScale) => played.Add(c);
         internal override void Cloned() { played = new List<AudioClip>(); isPlaying = false; }
@@ -83,11 +82,9 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, HttpClient> clients = new Dictionary<string, HttpClient>();
         readonly Task<string> request;
-        public string url { get; }
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             request = Send(url, form);
         }
 
@@ -119,7 +116,6 @@ namespace UnityEngine
 
         public bool isDone => request.IsCompleted;
         public string text => request.IsCompleted ? request.Result : "";
-        public string error => isDone && text == "" ? "request failed" : null;
         internal void Wait() => request.Wait(TimeSpan.FromSeconds(20));
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         string objectName = "";
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => id;
 
         internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 
@@ -56,7 +55,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public string tag { get => objectTag; set => objectTag = value; }
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
@@ -119,7 +117,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName, object value) => Host.SendMessage(this, methodName, value);
-        public void SendMessage(string methodName) => Host.SendMessage(this, methodName, null);
 
         // A name with '/' is a path: its first part may stand anywhere, the rest go down through children.
         public static GameObject Find(string name)
@@ -137,7 +134,6 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) =>
             Host.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Host.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
@@ -161,7 +157,6 @@ namespace UnityEngine
         public Component GetComponent(string typeName) => gameObject.GetComponent(typeName);
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() where T : Component => gameObject.GetComponentsInChildren<T>();
-        public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 
         public GUITexture guiTexture => gameObject.guiTexture;
         public GUIText guiText => gameObject.guiText;
@@ -197,8 +192,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => Host.StopCoroutines(this);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public sealed class Transform : Component, IEnumerable
@@ -231,7 +224,6 @@ namespace UnityEngine
         static float Div(float a, float b) => Math.Abs(b) < 1e-9f ? a : a / b;
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
-        public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public Transform Find(string n) => children.FirstOrDefault(c => c.name == n && !c.destroyed);
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -254,11 +246,9 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -268,10 +258,7 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Translate(Vector3 d) => position = position + rotation * d;
         public void LookAt(Vector3 target) => rotation = Quaternion.LookRotation(target - position);
-        public void LookAt(Transform target) => LookAt(target.position);
     }
 
     public class Coroutine

@@ -13,14 +13,11 @@ namespace UnityEngine
     public sealed class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
         public float drag;
-        public float angularDrag = 0.05f;
         public float mass = 1;
         public bool useGravity = true;
         public bool isKinematic;
         public Vector3 centerOfMass;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
@@ -98,19 +95,6 @@ namespace UnityEngine
         internal override (Vector3 min, Vector3 max) Box() => Corners(transform, center, size);
     }
 
-    public sealed class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-        internal override (Vector3 min, Vector3 max) Box()
-        {
-            var s = transform.lossyScale;
-            float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-            var c = transform.TransformPoint(center);
-            return (c - Vector3.one * r, c + Vector3.one * r);
-        }
-    }
-
     public struct WheelFrictionCurve
     {
         public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
@@ -120,19 +104,17 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point, normal;
-        public float force, forwardSlip, sidewaysSlip;
+        public float sidewaysSlip;
     }
 
     public sealed class WheelCollider : Collider
     {
         public float radius = 0.4f;
         public float suspensionDistance = 0.3f;
-        public float motorTorque, brakeTorque, steerAngle;
-        public float mass = 1;
+        public float motorTorque, steerAngle;
         public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
         public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
         public float rpm { get; internal set; }
-        public bool isGrounded => grounded;
         internal bool grounded;
         internal WheelHit hit;
         internal override bool Solid => false;
@@ -154,10 +136,7 @@ namespace UnityEngine
     {
         public Collider collider;
         public ContactPoint[] contacts;
-        public Vector3 relativeVelocity;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     public struct RaycastHit
@@ -165,8 +144,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point, normal;
         public float distance;
-        public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public static class Physics
@@ -237,12 +214,12 @@ namespace UnityEngine
             foreach (var w in wheels)
             {
                 var origin = w.transform.position;
-                w.grounded = Raycast(new Ray(origin + Vector3.up * 0.05f, Vector3.down), out var h, w.radius + w.suspensionDistance + 0.05f, c => !own.Contains(c) && !c.isTrigger);
+                w.grounded = Raycast(new Ray(origin + Vector3.up * 0.05f, -Vector3.up), out var h, w.radius + w.suspensionDistance + 0.05f, c => !own.Contains(c) && !c.isTrigger);
                 w.rpm = vF / (2 * Mathf.PI * w.radius) * 60;
                 if (body.InverseTransformPoint(w.transform.position).z > (frontZ + backZ) / 2) { steer += w.steerAngle; front++; }
                 if (!w.grounded) continue;
                 grounded++;
-                w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal, force = rb.mass * 9.81f / wheels.Length, sidewaysSlip = vS * 3.6f, forwardSlip = 0 };
+                w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal, sidewaysSlip = vS * 3.6f };
                 torque += w.motorTorque;
                 lift += h.point.y + w.radius - origin.y;
                 grip += Mathf.Clamp01(w.sidewaysFriction.asymptoteValue / 20000f);
@@ -311,10 +288,9 @@ namespace UnityEngine
 
         static Collision MakeCollision(Collider other, Collider self, Vector3 point)
         {
-            var rv = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (self.attachedRigidbody?.velocity ?? Vector3.zero);
             return new Collision
             {
-                collider = other, relativeVelocity = rv,
+                collider = other,
                 contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other } }
             };
         }
@@ -336,7 +312,6 @@ namespace UnityEngine
                         (Math.Max(a.min.z, b.min.z) + Math.Min(a.max.z, b.max.z)) / 2);
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, c => true);
-        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity, c => true);
 
         static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, Func<Collider, bool> accept)
         {

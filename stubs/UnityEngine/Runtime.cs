@@ -18,8 +18,7 @@ namespace UnityEngine
         public static float fixedDeltaTime => Host.FixedStep;
         public static float timeScale = 1;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }
-        internal static void Reset() { scaledTime = 0; frameDelta = 0; timeScale = 1; frameCount = 0; realtimeSinceStartup = 0; }
+        internal static void Reset() { scaledTime = 0; frameDelta = 0; timeScale = 1; frameCount = 0; }
     }
 
     public static class Screen
@@ -40,7 +39,7 @@ namespace UnityEngine
         public int tapCount;
     }
 
-    public enum KeyCode { None, Escape, Home, Menu, Space, Return, Backspace }
+    public enum KeyCode { None, Escape, Home, Menu }
 
     public static class Input
     {
@@ -52,7 +51,6 @@ namespace UnityEngine
         public static Touch[] touches => (Touch[])current.Clone();
         public static Touch GetTouch(int index) => current[index];
         public static bool GetKey(KeyCode key) => keys.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 
         // The host sets the fingers and keys of the next frame; they last for that frame.
         public static void SetTouches(params Touch[] t) => current = t ?? new Touch[0];
@@ -75,8 +73,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Host.Report("[log] " + message);
-        public static void LogError(object message) => Host.Report("[error] " + message);
-        public static void LogWarning(object message) => Host.Report("[warning] " + message);
     }
 
     public static class Resources
@@ -130,8 +126,5 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, 's', value.Replace('\t', ' ').Replace('\n', ' '));
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteAll() { Values.Clear(); if (File.Exists(FilePath)) File.Delete(FilePath); }
-        public static void Save() { }
     }
 }

@@ -64,11 +64,11 @@ public static partial class Levels
         return s;
     }
 
-    static T Box<T>(GameObject go, Vector3 size, bool trigger = false) where T : Collider
+    static BoxCollider Box(GameObject go, Vector3 size, bool trigger = false)
     {
-        var c = go.AddComponent<T>();
+        var c = go.AddComponent<BoxCollider>();
         c.isTrigger = trigger;
-        if (c is BoxCollider b) b.size = size;
+        c.size = size;
         return c;
     }
 
@@ -146,7 +146,7 @@ public static partial class Levels
         for (int i = 1; i <= 2; i++)
         {
             var icon = At(Obj("Control_" + i), i == 1 ? -3 : 3, 1.5f, 10);
-            Box<BoxCollider>(icon, new Vector3(2, 2, 2));
+            Box(icon, new Vector3(2, 2, 2));
             icon.AddComponent<MeshRenderer>().sharedMaterial = Mat("control_" + i);
             icon.AddComponent<Autorotacion>().VelocidadRotacion = 30;
         }
@@ -173,7 +173,7 @@ public static partial class Levels
             for (int set = 0; set < 2; set++)
             {
                 var b = At(Obj("Boton_" + (i + 1) + (set == 0 ? "" : "_Ranking"), carrusel.transform), 5 * Mathf.Sin(a), 0, -5 * Mathf.Cos(a));
-                Box<BoxCollider>(b, new Vector3(2.5f, 1.5f, 0.5f));
+                Box(b, new Vector3(2.5f, 1.5f, 0.5f));
                 b.AddComponent<MeshRenderer>().sharedMaterial = Mat("boton_circuito_" + (i + 1));
                 b.AddComponent<ElementoMenuRotativo>();
                 (set == 0 ? circuitos : rankings)[i] = b;

@@ -40,7 +40,7 @@ public static partial class Levels
         var rb = go.AddComponent<Rigidbody>();
         rb.useGravity = false;
         rb.mass = 0.1f;
-        Box<BoxCollider>(go, new Vector3(0.3f, 0.3f, 0.6f));
+        Box(go, new Vector3(0.3f, 0.3f, 0.6f));
         go.AddComponent<MeshRenderer>().sharedMaterial = Mat(name);
         var mover = go.AddComponent<MoverBullet>();
         mover.Lifetime = 2;
@@ -77,7 +77,7 @@ public static partial class Levels
         rot.DecallExplosion = decal;
         p.misilDrone = Host.Prefab("MisilDrone");
         p.misilDrone.AddComponent<Rigidbody>().mass = 10;
-        Box<BoxCollider>(p.misilDrone, new Vector3(0.6f, 1.5f, 0.6f));
+        Box(p.misilDrone, new Vector3(0.6f, 1.5f, 0.6f));
         var ex = p.misilDrone.AddComponent<Explosivo>();
         ex.radius = 15;
         ex.power = 500;
@@ -115,8 +115,7 @@ public static partial class Levels
         var coche = Host.Prefab(name);
         coche.tag = tag;
         coche.AddComponent<Rigidbody>().mass = masa;
-        var caja = Box<BoxCollider>(coche, new Vector3(1.8f, 0.8f, 4));
-        ((BoxCollider)caja).center = new Vector3(0, 0.3f, 0);
+        Box(coche, new Vector3(1.8f, 0.8f, 4)).center = new Vector3(0, 0.3f, 0);
         coche.AddComponent<MeshRenderer>().sharedMaterial = Mat(name);
         Sound(coche, "motor").loop = true;
         var choque = coche.AddComponent<Collisionador>();
@@ -193,7 +192,7 @@ public static partial class Levels
     static GameObject Solido(string name, string tag, Vector3 centro, Vector3 tamano, bool trigger = false)
     {
         var go = At(Obj(name, null, tag), centro.x, centro.y, centro.z);
-        Box<BoxCollider>(go, tamano, trigger);
+        Box(go, tamano, trigger);
         return go;
     }
 
@@ -207,8 +206,6 @@ public static partial class Levels
             ruta[i] = At(Obj("WayPoint" + (i + 1) + sufijo), puntos[i].x, 0, puntos[i].z).AddComponent<DirectionalWaypoint>();
         for (int i = 0; i < ruta.Length; i++) ruta[i].NextWaypoint = ruta[(i + 1) % ruta.Length];
     }
-
-    static GUITexture Control(string name) => Gui(name);
 
     static Vector3 PuntoDeRuta(float t)
     {
@@ -227,7 +224,7 @@ public static partial class Levels
     static GameObject Recogible(string name, string tag, Transform parent, Vector3 pos)
     {
         var go = At(Obj(name, parent, tag), pos.x, pos.y, pos.z);
-        Box<BoxCollider>(go, new Vector3(4, 4, 4), true);
+        Box(go, new Vector3(4, 4, 4), true);
         go.AddComponent<MeshRenderer>().sharedMaterial = Mat(tag);
         go.AddComponent<PowerUp>();
         return go;
@@ -269,7 +266,7 @@ public static partial class Levels
         // The HUD that the player's car finds.
         foreach (var n in new[] { "ControlACELERADOR", "ControlFRENAR", "ControlIZQUIERDA", "ControlDERECHA",
                                   "ControlMitadDerecha", "ControlMitadIzquierda", "ControlDISPARO", "ControlRETROVISOR" })
-            Control(n);
+            Gui(n);
         var hud = Obj("HUDVelocimetro").AddComponent<IndicadorAnalogico>();
         hud.TextureVelocimetro = Blank("velocimetro");
         hud.TextureAguja = Blank("aguja");

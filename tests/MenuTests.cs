@@ -74,7 +74,9 @@ public class MenuTests
     public void MainMenuExitQuitsPromotionOpensItsPageAndOnlyTheDevelopersButtonOpensAPage()
     {
         Play.Boot("MENU_PRINCIPAL");
-        Play.Do("wait 0.1", "tap 1000 180");
+        Play.Do("wait 0.1");
+        Assert.Equal(new[] { "[load] MENU_PRINCIPAL", "[log] Publicidad.IniciarIntersticialAdmob" }, Play.Out);
+        Play.Do("tap 1000 180");
         Assert.True(Application.quitRequested);
         Play.Boot("MENU_PRINCIPAL");
         Play.Do("wait 0.1", "tap 900 530");

@@ -47,7 +47,8 @@ public class SceneTests
     {
         Play.Boot("ESCENA_INTERMEDIA_INFORMACION", () => VariablesGlobales.Circuito = "COAL-MINE");
         var show = Play.Do("wait 1", "show");
-        Assert.Contains("3. Corre o muere!", show);
+        Assert.Contains("3. Corre o muere!\n\n", show);
+        Assert.Contains(new[] { "Ranking", "Desbloquea", "Drone Predator", "mejoras permanentes" }, t => show.Contains(t));
         Assert.Contains("label \"LOADING...\"", show);
         Assert.Contains("guitext TextoLoading \"LOADING . . . . .\"", show);
         var texto = Play.Find<GUIText>("TextoLoading");

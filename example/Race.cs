@@ -11,10 +11,12 @@ public static partial class Levels
     public static readonly Vector3 Salida = new Vector3(0, AlturaCoche, -200);
     public static readonly Vector3 PosicionTorreta = new Vector3(230, 1, 0);
 
+    static Prefabs efectos;
+
     static void RegisterRace()
     {
         foreach (var c in Circuitos) Host.RegisterLevel(c, Carrera);
-        var efectos = Efectos();
+        efectos = Efectos();
         for (int i = 1; i <= 20; i++) Host.RegisterResource("Coches/Player/PlayerCar_" + i, CochePlayer(i, efectos));
         Host.RegisterResource("Coches/IA/PlayerCarIA", CocheIA(efectos.explosion));
     }
@@ -233,7 +235,7 @@ public static partial class Levels
     static void Carrera()
     {
         Common();
-        var p = Efectos();
+        var p = efectos;
         var cam = MainCamera(0, 350, -600);
         cam.transform.rotation = Quaternion.Euler(30, 0, 0);
 

@@ -194,7 +194,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(this, routine);
     }
 
-    public sealed class Transform : Component, IEnumerable
+    public sealed class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -226,7 +226,6 @@ namespace UnityEngine
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public Transform GetChild(int i) => children[i];
         public Transform Find(string n) => children.FirstOrDefault(c => c.name == n && !c.destroyed);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 

@@ -205,18 +205,15 @@ namespace UnityEngine
             float vF = Vector3.Dot(rb.velocity, fwd), vS = Vector3.Dot(rb.velocity, right);
             float torque = 0, steer = 0, lift = 0, grip = 0, traction = 0;
             int grounded = 0, front = 0;
-            float frontZ = float.MinValue, backZ = float.MaxValue;
-            foreach (var w in wheels)
+            var z = wheels.Select(w => body.InverseTransformPoint(w.transform.position).z).ToArray();
+            float frontZ = z.Max(), backZ = z.Min();
+            for (int i = 0; i < wheels.Length; i++)
             {
-                float z = body.InverseTransformPoint(w.transform.position).z;
-                frontZ = Math.Max(frontZ, z); backZ = Math.Min(backZ, z);
-            }
-            foreach (var w in wheels)
-            {
+                var w = wheels[i];
                 var origin = w.transform.position;
                 w.grounded = Raycast(new Ray(origin + Vector3.up * 0.05f, -Vector3.up), out var h, w.radius + w.suspensionDistance + 0.05f, c => !own.Contains(c) && !c.isTrigger);
                 w.rpm = vF / (2 * Mathf.PI * w.radius) * 60;
-                if (body.InverseTransformPoint(w.transform.position).z > (frontZ + backZ) / 2) { steer += w.steerAngle; front++; }
+                if (z[i] > (frontZ + backZ) / 2) { steer += w.steerAngle; front++; }
                 if (!w.grounded) continue;
                 grounded++;
                 w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal, sidewaysSlip = vS * 3.6f };
@@ -248,17 +245,18 @@ namespace UnityEngine
         {
             var live = colliders.Where(LiveCollider).ToList();
             var boxes = live.ToDictionary(c => c, c => c.Box());
-            var moving = live.Where(c => c.attachedRigidbody != null).ToList();
+            var bodyOf = live.ToDictionary(c => c, c => c.attachedRigidbody);
+            var moving = live.Where(c => bodyOf[c] != null).ToList();
             var movingSet = new HashSet<Collider>(moving);
             var now = new HashSet<(int, int)>();
             var events = new List<(Collider a, Collider b)>();
             foreach (var a in moving)
             {
-                var ra = a.attachedRigidbody;
+                var ra = bodyOf[a];
                 foreach (var b in live)
                 {
                     if (a == (object)b) continue;
-                    var rbb = b.attachedRigidbody;
+                    var rbb = bodyOf[b];
                     if (rbb == (object)ra) continue;
                     if (rbb != null && b.id < a.id && movingSet.Contains(b)) continue;
                     if (!Overlap(boxes[a], boxes[b])) continue;

@@ -199,9 +199,9 @@ namespace UnityEngine
             return list;
         }
 
-        static void Each(string name, bool startedOnly = true)
+        static void Each(string name)
         {
-            foreach (var mb in Behaviours(startedOnly))
+            foreach (var mb in Behaviours(true))
                 if (!mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, name);
         }
 
@@ -240,7 +240,6 @@ namespace UnityEngine
 
             Each("Update");
             ResumeRoutines();
-            Each("LateUpdate");
 
             foreach (var cam in Camera.allCameras)
                 foreach (var msg in new[] { "OnPreCull", "OnPreRender", "OnPostRender" })

@@ -1,6 +1,7 @@
 // The start: loads the first scene (or the one named on the command line), then reads one command
 // a line from standard input and plays it. See Game for the commands.
 using System;
+using UnityEngine;
 
 public static class Program
 {
@@ -12,6 +13,7 @@ public static class Program
         {
             var shown = Game.Execute(line);
             if (shown != null) Console.Write(shown);
+            if (Host.Quitted) break;
         }
         return 0;
     }

@@ -149,6 +149,7 @@ public class ManejadorPantallaMenuPrincipal : MonoBehaviour
 			else if (BotonPromocionalPulsado==true) //Y te lo reconoce, la condición ya se cumple en el anterior Script.
 			{
 				
+				BotonPromocionalPulsado=false;
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.promogame&hl=es");
 			}
 		}

@@ -5,6 +5,7 @@ using Xunit;
 public class MenuTests
 {
     static float Alpha(string name) => Play.Find<GUITexture>(name).color.a;
+    static string[] Urls() => Play.Out.Where(l => l.StartsWith("[url] ")).ToArray();
 
     [Fact]
     public void PresentationShowsNewVersionThenLoadsMainMenu()
@@ -76,12 +77,12 @@ public class MenuTests
         Play.Boot("MENU_PRINCIPAL");
         Play.Do("wait 0.1");
         Assert.Equal(new[] { "[load] MENU_PRINCIPAL", "[log] Publicidad.IniciarIntersticialAdmob" }, Play.Out);
-        Play.Do("tap 1000 180");
-        Assert.True(Application.quitRequested);
+        Play.Do("tap 1000 180", "wait 0.5", "tap 1000 443", "wait 0.1");
+        Assert.Single(Play.Out, l => l == "[quit]");
+        Assert.Equal("MENU_PRINCIPAL", Play.Scene);
         Play.Boot("MENU_PRINCIPAL");
-        Play.Do("wait 0.1", "tap 900 530");
-        Assert.Single(Application.openedUrls);
-        Assert.Contains("details?id=", Application.openedUrls[0]);
+        Play.Do("wait 0.1", "tap 900 530", "wait 0.5");
+        Assert.Contains("details?id=", Assert.Single(Urls()));
         Play.Boot("MENU_PRINCIPAL");
         Play.Do("wait 0.1");
         Input.SetTouches(new Touch { position = new Vector2(300, 68), phase = TouchPhase.Began });
@@ -89,10 +90,9 @@ public class MenuTests
         Assert.Equal(0.3f, Alpha("BotonMasJuegos"), 3);
         Play.Do("wait 0.1");
         Assert.Equal(0.7f, Alpha("BotonMasJuegos"), 3);
-        Assert.Empty(Application.openedUrls);
+        Assert.Empty(Urls());
         Play.Do("tap 900 68");
-        Assert.Single(Application.openedUrls);
-        Assert.Contains("developer?id=", Application.openedUrls[0]);
+        Assert.Contains("developer?id=", Assert.Single(Urls()));
         Assert.Equal("MENU_PRINCIPAL", Play.Scene);
     }
 }

@@ -6,11 +6,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter }
 
     public class Texture : Object
     {
-        public int width = 64, height = 64;
+        public int height = 64;
     }
 
     public class Texture2D : Texture { }

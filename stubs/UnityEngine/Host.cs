@@ -18,6 +18,8 @@ namespace UnityEngine
         // Where levels loaded, URLs opened, Quit and Debug.Log lines are reported.
         public static Action<string> Output = Console.WriteLine;
         public static readonly List<string> Errors = new List<string>();
+        // Set once Application.Quit has been called: the game has ended and frames no longer run.
+        public static bool Quitted { get; internal set; }
 
         static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
         static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
@@ -53,8 +55,8 @@ namespace UnityEngine
             foreach (var go in objects.ToList()) go.destroyed = true;
             objects.Clear(); destroyQueue.Clear(); routines.Clear(); levels.Clear(); resources.Clear(); Errors.Clear();
             Physics.Clear();
-            pendingLevel = null; fixedAccumulator = 0;
-            Time.Reset(); Input.Reset(); GUI.Reset(); AudioListener.volume = 1; Application.Reset();
+            pendingLevel = null; fixedAccumulator = 0; Quitted = false;
+            Time.Reset(); Input.Reset(); GUI.Reset(); AudioListener.volume = 1; Application.loadedLevelName = "";
             Screen.width = 1280; Screen.height = 720;
         }
 
@@ -209,6 +211,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
+            if (Quitted) return;
             Time.frameCount++;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
@@ -346,7 +349,8 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb)
                 {
                     var fresh = (MonoBehaviour)Activator.CreateInstance(c.GetType());
-                    foreach (var f in SerializedFields(c.GetType())) f.SetValue(fresh, f.GetValue(c));
+                    foreach (var f in Fields(c.GetType()))
+                        if (f.IsPublic && !f.IsNotSerialized) f.SetValue(fresh, f.GetValue(c));
                     fresh.enabled = mb.enabled;
                     copy = fresh;
                 }
@@ -368,35 +372,26 @@ namespace UnityEngine
             return go;
         }
 
-        static readonly Dictionary<Type, FieldInfo[]> serialized = new Dictionary<Type, FieldInfo[]>();
-        static readonly Dictionary<Type, FieldInfo[]> references = new Dictionary<Type, FieldInfo[]>();
+        static readonly Dictionary<Type, FieldInfo[]> fields = new Dictionary<Type, FieldInfo[]>();
 
-        static FieldInfo[] SerializedFields(Type type)
+        // The instance fields that a component's type and its bases below Component declare, found
+        // once a type: Instantiate copies the public ones and points the references among them.
+        static FieldInfo[] Fields(Type type)
         {
-            if (serialized.TryGetValue(type, out var fs)) return fs;
-            var list = new List<FieldInfo>();
-            for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined(typeof(SerializeField), false)) list.Add(f);
-            return serialized[type] = list.ToArray();
-        }
-
-        static FieldInfo[] ReferenceFields(Type type)
-        {
-            if (references.TryGetValue(type, out var fs)) return fs;
+            if (fields.TryGetValue(type, out var fs)) return fs;
             var list = new List<FieldInfo>();
             for (var t = type; t != null && t != typeof(Component); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (typeof(Object).IsAssignableFrom(f.FieldType) || (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())))
-                        list.Add(f);
-            return references[type] = list.ToArray();
+                list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            return fields[type] = list.ToArray();
         }
 
         // References that point inside the copied hierarchy are pointed at the copy's counterparts.
         static void Remap(Component c, Dictionary<Object, Object> map)
         {
-            foreach (var f in ReferenceFields(c.GetType()))
+            foreach (var f in Fields(c.GetType()))
             {
+                var type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                if (!typeof(Object).IsAssignableFrom(type)) continue;
                 var v = f.GetValue(c);
                 if (v is Object o && map.TryGetValue(o, out var m)) f.SetValue(c, m);
                 else if (v is Array a)

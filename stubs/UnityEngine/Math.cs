@@ -109,8 +109,7 @@ namespace UnityEngine
 
         static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a; }
 
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-        public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+        public static Quaternion LookRotation(Vector3 forward)
         {
             forward = forward.normalized;
             if (forward.sqrMagnitude < 1e-10f) return identity;
@@ -138,15 +137,12 @@ namespace UnityEngine
             float m = (float)Math.Sqrt(Dot(q, q));
             return m < 1e-9f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
         }
-
-        public override string ToString() => eulerAngles.ToString();
     }
 
     public struct Color
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1) { }
         public static Color white => new Color(1, 1, 1, 1);
         public static Color black => new Color(0, 0, 0, 1);
         public static bool operator ==(Color p, Color q) => p.r == q.r && p.g == q.g && p.b == q.b && p.a == q.a;
@@ -250,8 +246,6 @@ namespace UnityEngine
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
-        public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-        public static float Sqrt(float f) => (float)Math.Sqrt(f);
     }
 
     public static class Random

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public sealed class AudioClip : Object { }
 
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+    public enum AudioRolloffMode { Custom }
 
     public sealed class AudioSource : Behaviour
     {

@@ -32,7 +32,6 @@ namespace UnityEngine
 
         internal Object ShallowCopy() => (Object)MemberwiseClone();
 
-        public static Object Instantiate(Object original) => Host.Instantiate(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Instantiate(original, position, rotation);
         public static void Destroy(Object o) => Host.Destroy(o, 0);
         public static void Destroy(Object o, float t) => Host.Destroy(o, t);
@@ -56,12 +55,7 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public string tag { get => objectTag; set => objectTag = value; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool prefab)
         {
@@ -143,14 +137,13 @@ namespace UnityEngine
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
         public AudioSource audio => GetComponent<AudioSource>();
         public Camera camera => GetComponent<Camera>();
-        public Collider collider => GetComponent<Collider>();
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
@@ -160,11 +153,9 @@ namespace UnityEngine
 
         public GUITexture guiTexture => gameObject.guiTexture;
         public GUIText guiText => gameObject.guiText;
-        public Renderer renderer => gameObject.renderer;
         public Rigidbody rigidbody => gameObject.rigidbody;
         public AudioSource audio => gameObject.audio;
         public Camera camera => gameObject.camera;
-        public Collider collider => gameObject.collider;
 
         // Called on a copy made by Instantiate, before references are pointed at the copy.
         internal virtual void Cloned() { }
@@ -241,8 +232,8 @@ namespace UnityEngine
             set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
+        public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
 
@@ -265,16 +256,13 @@ namespace UnityEngine
         internal Coroutine() { }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { VelocityChange }
 
     public sealed class Rigidbody : Component
     {
@@ -16,19 +16,10 @@ namespace UnityEngine
         public float drag;
         public float mass = 1;
         public bool useGravity = true;
-        public bool isKinematic;
         public Vector3 centerOfMass;
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
-                case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
-                default: velocity += force; break;
-            }
-        }
+        // The only mode that the scripts use is VelocityChange: the force is added to the velocity.
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 
         // The push falls off with distance to nothing at the radius; the upwards modifier lifts it.
         public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier = 0)
@@ -84,8 +75,6 @@ namespace UnityEngine
     {
         public Vector3 center, size;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-        public Vector3 min => center - size / 2;
-        public Vector3 max => center + size / 2;
     }
 
     public sealed class BoxCollider : Collider
@@ -97,7 +86,7 @@ namespace UnityEngine
 
     public struct WheelFrictionCurve
     {
-        public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+        public float asymptoteValue;
     }
 
     public struct WheelHit
@@ -112,8 +101,8 @@ namespace UnityEngine
         public float radius = 0.4f;
         public float suspensionDistance = 0.3f;
         public float motorTorque, steerAngle;
-        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
-        public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { asymptoteValue = 20000, stiffness = 1 };
+        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { asymptoteValue = 20000 };
+        public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { asymptoteValue = 20000 };
         public float rpm { get; internal set; }
         internal bool grounded;
         internal WheelHit hit;
@@ -126,11 +115,7 @@ namespace UnityEngine
         }
     }
 
-    public struct ContactPoint
-    {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
-    }
+    public struct ContactPoint { }
 
     public class Collision
     {
@@ -179,7 +164,7 @@ namespace UnityEngine
         {
             stepBoxes = colliders.Where(LiveCollider).Select(c => { var (a, b) = c.Box(); return (c, a, b); }).ToList();
             foreach (var rb in bodies.ToList())
-                if (Live(rb) && !rb.isKinematic) Move(rb, dt);
+                if (Live(rb)) Move(rb, dt);
             stepBoxes = null;
             Contacts();
         }
@@ -277,20 +262,10 @@ namespace UnityEngine
                 }
                 else
                 {
-                    var point = Mid(boxes[a], boxes[b]);
-                    Tell(a, "OnCollisionEnter", MakeCollision(b, a, point));
-                    Tell(b, "OnCollisionEnter", MakeCollision(a, b, point));
+                    Tell(a, "OnCollisionEnter", new Collision { collider = b, contacts = new ContactPoint[1] });
+                    Tell(b, "OnCollisionEnter", new Collision { collider = a, contacts = new ContactPoint[1] });
                 }
             }
-        }
-
-        static Collision MakeCollision(Collider other, Collider self, Vector3 point)
-        {
-            return new Collision
-            {
-                collider = other,
-                contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other } }
-            };
         }
 
         // The message goes to the collider's object and to its body's object.
@@ -303,11 +278,6 @@ namespace UnityEngine
 
         static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
             a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
-
-        static Vector3 Mid((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
-            new Vector3((Math.Max(a.min.x, b.min.x) + Math.Min(a.max.x, b.max.x)) / 2,
-                        (Math.Max(a.min.y, b.min.y) + Math.Min(a.max.y, b.max.y)) / 2,
-                        (Math.Max(a.min.z, b.min.z) + Math.Min(a.max.z, b.max.z)) / 2);
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, c => true);
 

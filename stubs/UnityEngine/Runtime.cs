@@ -39,7 +39,7 @@ namespace UnityEngine
         public int tapCount;
     }
 
-    public enum KeyCode { None, Escape, Home, Menu }
+    public enum KeyCode { Escape, Home, Menu }
 
     public static class Input
     {
@@ -62,12 +62,15 @@ namespace UnityEngine
     public static class Application
     {
         public static string loadedLevelName { get; internal set; } = "";
-        public static bool quitRequested { get; private set; }
-        public static readonly List<string> openedUrls = new List<string>();
         public static void LoadLevel(string name) => Host.RequestLevel(name);
-        public static void Quit() { quitRequested = true; Host.Report("[quit]"); }
-        public static void OpenURL(string url) { openedUrls.Add(url); Host.Report("[url] " + url); }
-        internal static void Reset() { loadedLevelName = ""; quitRequested = false; openedUrls.Clear(); }
+        // As on the device, Quit ends the game: no frame runs after it.
+        public static void Quit()
+        {
+            if (Host.Quitted) return;
+            Host.Quitted = true;
+            Host.Report("[quit]");
+        }
+        public static void OpenURL(string url) => Host.Report("[url] " + url);
     }
 
     public static class Debug

@@ -9,12 +9,11 @@ namespace UnityScript.Lang
     {
         readonly List<object> items = new List<object>();
 
-        public Array() { }
         public Array(int capacity) { for (int i = 0; i < capacity; i++) items.Add(null); }
         public Array(System.Array source) { foreach (var o in source) items.Add(o); }
 
         public int length => items.Count;
-        public object this[int index] { get => items[index]; set => items[index] = value; }
+        public object this[int index] => items[index];
 
         public System.Array ToBuiltin(System.Type type)
         {

@@ -86,6 +86,7 @@ public static class Game
     {
         var sb = new StringBuilder();
         sb.AppendLine("scene " + Application.loadedLevelName);
+        if (Host.SceneFrames == 0) return sb.ToString();
         foreach (var d in GUI.drawn) sb.AppendLine(d.ToString());
         var screen = new Rect(0, 0, Screen.width, Screen.height);
         foreach (var go in Host.SceneObjects().Where(g => g.activeInHierarchy))

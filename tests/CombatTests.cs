@@ -24,7 +24,7 @@ public class CombatTests
         Assert.Equal(8, Balas("BalaAmetralladora").Length);
         Assert.All(Balas("BalaAmetralladora").Concat(Balas("BalaLaser")).Concat(Balas("MisilGrande")), b => Assert.False(b.activeSelf));
         Assert.False(flash.enabled);
-        Input.SetTouches(new Touch { position = new Vector2(1088, 289), phase = TouchPhase.Began });
+        Input.SetTouches(new Touch { position = new Vector2(1050, 289), phase = TouchPhase.Began });
         Host.Frame();
         Assert.True(flash.enabled);
         Assert.Single(Balas("BalaAmetralladora"), b => b.activeSelf);
@@ -43,9 +43,12 @@ public class CombatTests
     public void ABulletHitDamagesShowsItsEffectPlaysTheHitSoundAndGoesBackToItsPool()
     {
         Race.Start();
-        var ai = Blanco(0, 15, -200);
+        // The car is turned half way between two axes: the shot leaves it and hits what is ahead.
+        Race.Put(Race.Player, 0, -200, 45);
+        var ai = Blanco(0, 10.6f, -189.4f);
         Play.Do("tap " + Race.Disparo, "wait 1");
         Assert.Equal(10, Race.Of<DamageManager>(ai).HP);
+        Assert.Equal(500, Race.Of<DamageManager>(Race.Player).HP);
         Assert.NotEmpty(Balas("ImpactoBala"));
         Assert.All(Balas("BalaAmetralladora"), b => Assert.False(b.activeSelf));
         Assert.Contains(ai.GetComponentsInChildren<AudioSource>().SelectMany(a => a.played), c => c != null && c.name == "impacto_bala");

@@ -71,16 +71,21 @@ public class DrivingTests
         Assert.False(s.Humo_Arena_1.activeSelf);
         Assert.Equal(20000, s.FrontLeftWheel.sidewaysFriction.asymptoteValue);
 
-        Race.Put(car, -200, 100, 90);
-        Race.Body(car).velocity = new Vector3(0, 0, 20);
+        // A hard turn at speed skids on the oil, where the grip is low, and not on the road.
+        Race.Put(car, -200, 86, 0, 15);
         Play.Do("wait 0.1");
         Assert.Equal(1000, s.FrontLeftWheel.sidewaysFriction.asymptoteValue);
         Assert.Equal(5000, s.BackRightWheel.forwardFriction.asymptoteValue);
+        Assert.True(Derrape(car).mute);
+        Play.Do("hold 0.8 " + Race.Acelerador + " " + Race.Derecha);
         Assert.False(Derrape(car).mute);
         Race.Put(car, 0, 0, 90);
         Play.Do("wait 0.1");
         Assert.True(Derrape(car).mute);
         Assert.Equal(20000, s.FrontLeftWheel.sidewaysFriction.asymptoteValue);
+        Race.Put(car, 0, 0, 90, 15);
+        Play.Do("hold 0.8 " + Race.Acelerador + " " + Race.Derecha);
+        Assert.True(Derrape(car).mute);
     }
 
     [Fact]

@@ -54,7 +54,7 @@ public class RankingTests
     }
 
     [Fact]
-    public void WithoutTheServerTheListIsEmptyScrollsAndReturnsToTheMainMenu()
+    public void WithoutTheServerTheListIsEmptyStaysPutAndReturnsToTheMainMenu()
     {
         int puerto;
         using (var libre = new RankingServer(0)) puerto = libre.Port;
@@ -68,7 +68,7 @@ public class RankingTests
             Assert.Empty(Host.Errors);
             var antes = Play.Do("show").Split('\n')[1];
             show = Play.Do("swipe 640 300 640 400", "show");
-            Assert.NotEqual(antes, show.Split('\n')[1]);
+            Assert.Equal(antes, show.Split('\n')[1]);
             Play.Do("tap 640 200");
             Assert.Equal("ESCENA_INTERMEDIA_INTERSTICIAL", Play.Scene);
         }

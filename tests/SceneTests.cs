@@ -76,7 +76,9 @@ public class SceneTests
         var icono = GameObject.Find("Control_1").transform.rotation;
         Play.Do("wait 0.5");
         Assert.NotEqual(icono.eulerAngles, GameObject.Find("Control_1").transform.rotation.eulerAngles);
-        Play.Do("tap 640 176");
+        // The main-menu button lies under the slider's layout area, not under its bar.
+        Play.Do("tap 640 200");
+        Assert.Equal(0.75f, PlayerPrefs.GetFloat("SensibilidadControles"), 2);
         Assert.Equal("ESCENA_INTERMEDIA_INTERSTICIAL", Play.Scene);
     }
 

@@ -75,7 +75,10 @@ namespace UnityEngine
             GUILayout.BeginFrame();
         }
 
-        internal static void Reset() { BeginFrame(); focused = null; keyboardText = null; }
+        internal static void Reset() { Loaded(); focused = null; keyboardText = null; }
+
+        // A level load clears what the last scene drew and the scroll views it laid out.
+        internal static void Loaded() { BeginFrame(); GUILayout.contents.Clear(); }
 
         static float Angle => (float)(Math.Atan2(matrix.m10, matrix.m00) * Mathf.Rad2Deg);
 
@@ -126,10 +129,13 @@ namespace UnityEngine
     public static class GUILayout
     {
         const float LineHeight = 30;
-        sealed class Group { public bool horizontal; public float x, y, width, lineHeight; public Rect? area; }
+        sealed class Group { public bool horizontal; public float x, y, width, lineHeight, top; public int view; public Rect? area; }
         static readonly Stack<Group> groups = new Stack<Group>();
+        // The content height of each scroll view, in the order the frame before laid them out.
+        internal static readonly Dictionary<int, float> contents = new Dictionary<int, float>();
+        static int views;
 
-        internal static void BeginFrame() { groups.Clear(); groups.Push(new Group { width = Screen.width }); }
+        internal static void BeginFrame() { groups.Clear(); groups.Push(new Group { width = Screen.width }); views = 0; }
 
         static Group Top => groups.Count > 0 ? groups.Peek() : new Group();
 
@@ -188,25 +194,37 @@ namespace UnityEngine
             if (g.horizontal) g.x = h.x; else g.y += used;
         }
 
+        // The position is kept between 0 and the content's height less the view's (0 while the
+        // content fits), by the content that this view held in the frame before.
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)
         {
             var (w, h) = Sizes(options);
             var g = Top;
             var area = new Rect(g.x, g.y, w ?? g.width, h ?? Screen.height);
-            groups.Push(new Group { x = g.x - scrollPosition.x, y = g.y - scrollPosition.y, width = area.width, area = area });
+            int view = views++;
+            contents.TryGetValue(view, out float content);
+            scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0, Math.Max(0, content - area.height));
+            groups.Push(new Group { x = g.x - scrollPosition.x, y = g.y - scrollPosition.y, top = g.y - scrollPosition.y, view = view, width = area.width, area = area });
             return scrollPosition;
         }
 
-        public static void EndScrollView() { if (groups.Count > 1) groups.Pop(); }
+        public static void EndScrollView()
+        {
+            if (groups.Count <= 1) return;
+            var g = groups.Pop();
+            contents[g.view] = g.y - g.top;
+        }
 
-        // The value follows a touch inside the current area.
+        // The value follows a touch on the slider's own bar: the rect that the layout gives it, as
+        // tall as the skin's slider style.
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options)
         {
-            var area = Top.area ?? new Rect(0, 0, Screen.width, Screen.height);
+            float height = GUI.skin.horizontalSlider.fixedHeight;
+            var bar = Next(null, height > 0 ? height : (float?)null);
             foreach (var (p, _) in GUI.GuiTouches())
-                if (area.Contains(p) && area.width > 0)
-                    value = leftValue + Mathf.Clamp01((p.x - area.x) / area.width) * (rightValue - leftValue);
-            GUI.Record("slider", value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), Next(null, null));
+                if (bar.Contains(p) && bar.width > 0)
+                    value = leftValue + Mathf.Clamp01((p.x - bar.x) / bar.width) * (rightValue - leftValue);
+            GUI.Record("slider", value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), bar);
             return value;
         }
     }

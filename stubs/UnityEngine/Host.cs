@@ -20,6 +20,8 @@ namespace UnityEngine
         public static readonly List<string> Errors = new List<string>();
         // Set once Application.Quit has been called: the game has ended and frames no longer run.
         public static bool Quitted { get; internal set; }
+        // Frames run since the current level was loaded: until the first, it has drawn nothing.
+        public static int SceneFrames { get; private set; }
 
         static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
         static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
@@ -78,6 +80,8 @@ namespace UnityEngine
         {
             if (!levels.TryGetValue(name, out var builder)) { RequestLevel(name); return; }
             Report("[load] " + name);
+            SceneFrames = 0;
+            GUI.Loaded();
             foreach (var go in objects.ToList())
                 if (!go.destroyed && go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
             destroyQueue.RemoveAll(d => Object.IsNull(d.target));
@@ -213,6 +217,7 @@ namespace UnityEngine
         {
             if (Quitted) return;
             Time.frameCount++;
+            SceneFrames++;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
 

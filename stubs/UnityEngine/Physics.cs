@@ -1,7 +1,8 @@
-// Stand-in for the engine's physics, plainly: bodies move by their velocity each fixed step; box and
-// sphere colliders overlap as world-aligned boxes and report OnTriggerEnter / OnCollisionEnter when
-// they start to overlap; raycasts and sphere overlaps; wheel colliders find the ground under them and
-// push, turn and hold up their body. Also the Camera, with its screen projection.
+// Stand-in for the engine's physics, plainly: bodies move by their velocity each fixed step; box
+// colliders overlap as boxes turned with their transforms (separating axes) and report
+// OnTriggerEnter / OnCollisionEnter when they start to overlap; raycasts and sphere overlaps; wheel
+// colliders find the ground under them and push, turn and hold up their body. Also the Camera, with
+// its screen projection.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,21 +54,49 @@ namespace UnityEngine
         }
 
         internal virtual bool Solid => true;
-        internal virtual (Vector3 min, Vector3 max) Box() => (transform.position, transform.position);
-        public Bounds bounds { get { var (a, b) = Box(); return new Bounds((a + b) / 2, b - a); } }
-
-        internal static (Vector3, Vector3) Corners(Transform t, Vector3 center, Vector3 size)
+        internal virtual Shape Box() => new Shape(transform.position, transform.rotation, Vector3.zero);
+        public Bounds bounds
         {
-            var min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
-            var max = new Vector3(float.MinValue, float.MinValue, float.MinValue);
-            for (int i = 0; i < 8; i++)
+            get
             {
-                var local = center + Vector3.Scale(size / 2, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1));
-                var w = t.TransformPoint(local);
-                min = new Vector3(Math.Min(min.x, w.x), Math.Min(min.y, w.y), Math.Min(min.z, w.z));
-                max = new Vector3(Math.Max(max.x, w.x), Math.Max(max.y, w.y), Math.Max(max.z, w.z));
+                var s = Box();
+                return new Bounds(s.c, 2 * new Vector3(s.Reach(Vector3.right), s.Reach(Vector3.up), s.Reach(Vector3.forward)));
             }
-            return (min, max);
+        }
+    }
+
+    // A collider's box in the world: its center, its own three axes and its half sizes along them.
+    internal readonly struct Shape
+    {
+        public readonly Vector3 c, h;
+        public readonly Vector3[] axes;
+
+        public Shape(Vector3 center, Quaternion rotation, Vector3 half)
+        {
+            c = center; h = half;
+            axes = new[] { rotation * Vector3.right, rotation * Vector3.up, rotation * Vector3.forward };
+        }
+
+        // How far the box reaches from its center along a unit direction.
+        public float Reach(Vector3 d) =>
+            Math.Abs(Vector3.Dot(axes[0], d)) * h.x + Math.Abs(Vector3.Dot(axes[1], d)) * h.y + Math.Abs(Vector3.Dot(axes[2], d)) * h.z;
+
+        // A world point or direction in the box's own axes, and back.
+        public Vector3 Local(Vector3 v) => new Vector3(Vector3.Dot(v, axes[0]), Vector3.Dot(v, axes[1]), Vector3.Dot(v, axes[2]));
+        public Vector3 World(Vector3 v) => axes[0] * v.x + axes[1] * v.y + axes[2] * v.z;
+
+        // Two boxes overlap unless one of their axes, or a cross of two, separates them.
+        public bool Overlaps(Shape o)
+        {
+            var d = o.c - c;
+            for (int i = 0; i < 15; i++)
+            {
+                var axis = i < 3 ? axes[i] : i < 6 ? o.axes[i - 3] : Vector3.Cross(axes[(i - 6) / 3], o.axes[(i - 6) % 3]);
+                if (axis.sqrMagnitude < 1e-8f) continue;
+                axis = axis.normalized;
+                if (Math.Abs(Vector3.Dot(d, axis)) > Reach(axis) + o.Reach(axis) + 1e-4f) return false;
+            }
+            return true;
         }
     }
 
@@ -81,7 +110,11 @@ namespace UnityEngine
     {
         public Vector3 center;
         public Vector3 size = Vector3.one;
-        internal override (Vector3 min, Vector3 max) Box() => Corners(transform, center, size);
+        internal override Shape Box()
+        {
+            var s = Vector3.Scale(size, transform.lossyScale);
+            return new Shape(transform.TransformPoint(center), transform.rotation, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2);
+        }
     }
 
     public struct WheelFrictionCurve
@@ -158,11 +191,11 @@ namespace UnityEngine
         static bool LiveCollider(Collider c) => Live(c) && c.enabled && c.Solid;
 
         // Where the colliders stand at the start of a step; the wheels look for the ground in it.
-        static List<(Collider c, Vector3 min, Vector3 max)> stepBoxes;
+        static List<(Collider c, Shape box)> stepBoxes;
 
         internal static void Step(float dt)
         {
-            stepBoxes = colliders.Where(LiveCollider).Select(c => { var (a, b) = c.Box(); return (c, a, b); }).ToList();
+            stepBoxes = colliders.Where(LiveCollider).Select(c => (c, c.Box())).ToList();
             foreach (var rb in bodies.ToList())
                 if (Live(rb)) Move(rb, dt);
             stepBoxes = null;
@@ -180,14 +213,19 @@ namespace UnityEngine
         }
 
         // The wheels under a body: each finds the collider just under it; the grounded ones push the
-        // body along its forward axis, the front ones turn it by their steer angle in proportion to its
-        // speed, and their sideways grip takes away sideways speed. They hold the body up on the ground.
+        // body along its forward axis and the front ones turn it by their steer angle in proportion to
+        // its speed. The speed across the new heading is the wheels' sideways slip: their sideways grip
+        // takes off only what it can in a step (RoadGrip a wheel at the road's friction, 20000, less
+        // where the friction curve's asymptote is lower), so a hard turn at speed slides, more where
+        // the grip is low. They hold the body up on the ground.
+        const float RoadGrip = 4.9f;
+
         static bool Drive(Rigidbody rb, WheelCollider[] wheels, float dt)
         {
             var body = rb.transform;
             var own = new HashSet<Collider>(rb.GetComponentsInChildren<Collider>());
             Vector3 fwd = Flat(body.forward), right = Flat(body.right);
-            float vF = Vector3.Dot(rb.velocity, fwd), vS = Vector3.Dot(rb.velocity, right);
+            float vF = Vector3.Dot(rb.velocity, fwd);
             float torque = 0, steer = 0, lift = 0, grip = 0, traction = 0;
             int grounded = 0, front = 0;
             var z = wheels.Select(w => body.InverseTransformPoint(w.transform.position).z).ToArray();
@@ -201,23 +239,27 @@ namespace UnityEngine
                 if (z[i] > (frontZ + backZ) / 2) { steer += w.steerAngle; front++; }
                 if (!w.grounded) continue;
                 grounded++;
-                w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal, sidewaysSlip = vS * 3.6f };
+                w.hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal };
                 torque += w.motorTorque;
                 lift += h.point.y + w.radius - origin.y;
-                grip += Mathf.Clamp01(w.sidewaysFriction.asymptoteValue / 20000f);
+                grip += w.sidewaysFriction.asymptoteValue / 20000f * RoadGrip;
                 traction += Mathf.Clamp01(w.forwardFriction.asymptoteValue / 20000f);
             }
             if (grounded == 0) return false;
             float radius = wheels[0].radius;
-            vF += torque / (radius * rb.mass) * (traction / grounded) * dt;
+            var planar = new Vector3(rb.velocity.x, 0, rb.velocity.z) + fwd * (torque / (radius * rb.mass) * (traction / grounded) * dt);
+            vF = Vector3.Dot(planar, fwd);
             float wheelBase = Math.Max(1, frontZ - backZ);
             if (front > 0)
             {
                 float yaw = vF * (float)Math.Tan(steer / front * Mathf.Deg2Rad) / wheelBase * dt * Mathf.Rad2Deg;
                 body.rotation = Quaternion.AngleAxis(yaw, Vector3.up) * body.rotation;
             }
-            vS *= 1 - 0.5f * (grip / grounded);
             fwd = Flat(body.forward); right = Flat(body.right);
+            vF = Vector3.Dot(planar, fwd);
+            float vS = Vector3.Dot(planar, right);
+            foreach (var w in wheels) w.hit.sidewaysSlip = vS * 3.6f;
+            vS -= Math.Sign(vS) * Math.Min(Math.Abs(vS), grip * dt);
             float vY = Math.Max(0, rb.velocity.y);
             rb.velocity = fwd * vF + right * vS + Vector3.up * vY;
             body.position += Vector3.up * (lift / grounded);
@@ -244,7 +286,7 @@ namespace UnityEngine
                     var rbb = bodyOf[b];
                     if (rbb == (object)ra) continue;
                     if (rbb != null && b.id < a.id && movingSet.Contains(b)) continue;
-                    if (!Overlap(boxes[a], boxes[b])) continue;
+                    if (!boxes[a].Overlaps(boxes[b])) continue;
                     var key = a.id < b.id ? (a.id, b.id) : (b.id, a.id);
                     now.Add(key);
                     if (!touching.Contains(key)) events.Add((a, b));
@@ -276,9 +318,6 @@ namespace UnityEngine
             if (rb != null && rb.gameObject != (object)self.gameObject) Host.Send(rb.gameObject, message, arg);
         }
 
-        static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
-            a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
-
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Raycast(ray, out hit, maxDistance, c => true);
 
         static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, Func<Collider, bool> accept)
@@ -286,28 +325,28 @@ namespace UnityEngine
             hit = default;
             float best = maxDistance;
             bool found = false;
-            var boxes = stepBoxes ?? colliders.Where(LiveCollider).Select(c => { var (a, b) = c.Box(); return (c, a, b); }).ToList();
-            foreach (var (c, min, max) in boxes)
+            var boxes = stepBoxes ?? colliders.Where(LiveCollider).Select(c => (c, c.Box())).ToList();
+            foreach (var (c, box) in boxes)
             {
                 if (!accept(c)) continue;
-                if (!Slab(ray, min, max, out float t, out Vector3 n) || t > best) continue;
+                if (!Slab(box, ray, out float t, out Vector3 n) || t > best) continue;
                 best = t; found = true;
-                hit = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = n };
+                hit = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = box.World(n) };
             }
             return found;
         }
 
-        static bool Slab(Ray r, Vector3 min, Vector3 max, out float t, out Vector3 normal)
+        // The ray in the box's own axes against its three pairs of faces; the normal in those axes.
+        static bool Slab(Shape box, Ray r, out float t, out Vector3 normal)
         {
             float tmin = 0, tmax = float.PositiveInfinity;
             normal = Vector3.up;
-            var n = -r.direction;
+            Vector3 origin = box.Local(r.origin - box.c), dir = box.Local(r.direction);
             for (int i = 0; i < 3; i++)
             {
-                float o = i == 0 ? r.origin.x : i == 1 ? r.origin.y : r.origin.z;
-                float d = i == 0 ? r.direction.x : i == 1 ? r.direction.y : r.direction.z;
-                float lo = i == 0 ? min.x : i == 1 ? min.y : min.z;
-                float hi = i == 0 ? max.x : i == 1 ? max.y : max.z;
+                float o = i == 0 ? origin.x : i == 1 ? origin.y : origin.z;
+                float d = i == 0 ? dir.x : i == 1 ? dir.y : dir.z;
+                float hi = i == 0 ? box.h.x : i == 1 ? box.h.y : box.h.z, lo = -hi;
                 if (Math.Abs(d) < 1e-9f) { if (o < lo || o > hi) { t = 0; return false; } continue; }
                 float t1 = (lo - o) / d, t2 = (hi - o) / d;
                 if (t1 > t2) (t1, t2) = (t2, t1);
@@ -329,9 +368,10 @@ namespace UnityEngine
             foreach (var c in colliders)
             {
                 if (!LiveCollider(c)) continue;
-                var (min, max) = c.Box();
-                var closest = new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
-                if ((closest - position).sqrMagnitude <= radius * radius) list.Add(c);
+                var box = c.Box();
+                var p = box.Local(position - box.c);
+                var closest = new Vector3(Mathf.Clamp(p.x, -box.h.x, box.h.x), Mathf.Clamp(p.y, -box.h.y, box.h.y), Mathf.Clamp(p.z, -box.h.z, box.h.z));
+                if ((closest - p).sqrMagnitude <= radius * radius) list.Add(c);
             }
             return list.ToArray();
         }

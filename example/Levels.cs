@@ -61,6 +61,7 @@ public static partial class Levels
     {
         var s = go.AddComponent<AudioSource>();
         s.clip = Clip(clip);
+        s.playOnAwake = false;
         return s;
     }
 
@@ -115,6 +116,7 @@ public static partial class Levels
     static void MenuCars()
     {
         Common();
+        MainCamera(0, 0, 0);
         Gui("GUI_Engine"); Gui("GUI_Intercooler"); Gui("GUI_Peso");
         foreach (var bar in new[] { "Engine", "Intercooler", "Peso" })
             for (int i = 1; i <= 10; i++) Gui(bar + "_Barra_" + i);

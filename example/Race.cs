@@ -119,7 +119,8 @@ public static partial class Levels
         coche.AddComponent<Rigidbody>().mass = masa;
         Box(coche, new Vector3(1.8f, 0.8f, 4)).center = new Vector3(0, 0.3f, 0);
         coche.AddComponent<MeshRenderer>().sharedMaterial = Mat(name);
-        Sound(coche, "motor").loop = true;
+        var motor = Sound(coche, "motor");
+        motor.loop = motor.playOnAwake = true;
         var choque = coche.AddComponent<Collisionador>();
         choque.ClipGolpe = Clip("golpe");
         choque.ClipImpactoBala = Clip("impacto_bala");
@@ -139,6 +140,7 @@ public static partial class Levels
         At(Obj("Flash", flashes.transform), -0.3f, 0.5f, 2.2f).AddComponent<MeshRenderer>();
         At(Obj("Flash_2", flashes.transform), 0.3f, 0.5f, 2.2f).AddComponent<MeshRenderer>();
         At(Obj("PuntoDisparo", armas.transform), 0, 0.5f, 2.6f);
+        Obj("PuntoReferenciaMisiles", coche.transform);
         At(Obj("ShadowPlayer", coche.transform), 0, -0.65f, 0).AddComponent<MeshRenderer>();
         var retrovisor = At(Obj("Camara_Retrovisor", coche.transform), 0, 1, 0);
         retrovisor.transform.localRotation = Quaternion.Euler(0, 180, 0);
@@ -147,12 +149,10 @@ public static partial class Levels
         var s = coche.AddComponent<PlayerCar_Script>();
         s.FrontLeftWheel = r[0]; s.FrontRightWheel = r[1]; s.BackLeftWheel = r[2]; s.BackRightWheel = r[3];
         s.GearRatio = new[] { 4.31f, 2.71f, 1.88f, 1.41f, 1.13f, 0.93f };
-        s.EngineTorque = 250;
         s.clipDerrape = Clip("derrape");
         s.Humo_Arena_1 = humo1;
         s.Humo_Arena_2 = humo2;
         var dm = coche.AddComponent<DamageManager>();
-        dm.HP = dm.HPGeneral = 500;
         dm.effect = p.explosion;
         dm.hitsound = Clip("golpe");
         var w = coche.AddComponent<WeaponLauncher>();
@@ -244,11 +244,14 @@ public static partial class Levels
         Solido("Arena", "Arena", new Vector3(200, -0.45f, -100), new Vector3(60, 1, 60));
         Solido("Nieve", "Nieve", new Vector3(0, -0.45f, 200), new Vector3(60, 1, 60));
         Solido("ManchaAceite", "ManchaAceite", new Vector3(-200, -0.45f, 100), new Vector3(30, 1, 30));
+        // Each wall is a unit box scaled to its size, the west and east ones turned 90 degrees.
         for (int i = 0; i < 4; i++)
         {
             bool eje = i < 2;
             float lado = i % 2 == 0 ? -600 : 600;
-            Solido("Muro", "Muro", eje ? new Vector3(lado, 5, 0) : new Vector3(0, 5, lado), eje ? new Vector3(2, 10, 1200) : new Vector3(1200, 10, 2));
+            var muro = Solido("Muro", "Muro", eje ? new Vector3(lado, 5, 0) : new Vector3(0, 5, lado), Vector3.one);
+            muro.transform.localScale = new Vector3(1200, 10, 2);
+            if (eje) muro.transform.rotation = Quaternion.Euler(0, 90, 0);
         }
         Solido("Aniquilador", "Untagged", new Vector3(0, -50, 0), new Vector3(4000, 10, 4000), true).AddComponent<ManejadorAniquilador>();
         Solido("Posicionador", "Untagged", new Vector3(10, 2, -200), new Vector3(2, 10, 60), true).AddComponent<EstadoPosicionador>();
@@ -291,15 +294,17 @@ public static partial class Levels
         Recogible("MejoraSalud", "AumentarSalud_GENERAL", mejoras.transform, new Vector3(0, 1, -120));
         Recogible("MejoraTiempo", "AumentarTiempoPowerUps_GENERAL", mejoras.transform, new Vector3(20, 1, -120));
 
+        // The bomb points stand around the player's missile reference point, which they follow.
         var bombas = Obj("PuntosInstanciarBombas");
+        bombas.AddComponent<SeguirPlayer>();
         var drone = bombas.AddComponent<ManejadorDronePredator>();
         drone.Misil = p.misilDrone;
         drone.Rayo = p.rayoDrone;
         drone.PuntosInstanciarBombas = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
-            var at = PuntoDeRuta(i / 5f + 0.05f);
-            drone.PuntosInstanciarBombas[i] = At(Obj("PuntoBomba_" + (i + 1), bombas.transform), at.x, 40, at.z);
+            float a = i * 72 * Mathf.Deg2Rad;
+            drone.PuntosInstanciarBombas[i] = At(Obj("PuntoBomba_" + (i + 1), bombas.transform), 15 * Mathf.Sin(a), 40, 15 * Mathf.Cos(a));
         }
 
         // Builds the cars, before Controles hides the buttons that the player's car finds.
@@ -335,5 +340,6 @@ public static partial class Levels
         muros.AddComponent<m>().Malla = p.malla;
         muros.AddComponent<CombineChildren>().enabled = false;
         Obj("PoolHumo").AddComponent<PoolHumo>().PrefabHumo = p.humo;
+        Obj("MostrarFPS").AddComponent<MostrarFPS>().MiSkin = Skin("skin_fps");
     }
 }

@@ -72,5 +72,7 @@ public class AiTests
         Race.Of<DamageManager>(ai).ApplyDamage(12);
         Play.Do("wait 0.02");
         Assert.Equal(18, barra.localScale.x);
+        var pantalla = Camera.main.WorldToScreenPoint(barra.position);
+        Assert.Contains($"object BarraSalud at ({pantalla.x:0}, {pantalla.y:0}) scale (18, 1, 1)", Play.Do("show"));
     }
 }

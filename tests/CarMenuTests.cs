@@ -15,6 +15,9 @@ public class CarMenuTests
         Play.Boot("MENU_CARS");
         var show = Play.Do("wait 0.1", "show");
         Assert.Contains("FRX 350 [BRUTAL VERSION]", show);
+        Assert.Contains("object Modelo_0 at (640, 360)", show);
+        Assert.Contains("guitexture Engine_Barra_1 (64, 244.8, 21, 28) alpha 1 color (1, 1, 1)", show);
+        Assert.Contains("guitexture Engine_Barra_10 (294.4, 244.8, 21, 28) alpha 1 color (0, 0, 0)", show);
         Assert.Equal(0, ModeloVisible());
         Assert.Equal((5, 1, 5, 5), (Barras("Engine"), Barras("Intercooler"), Barras("Peso"), Barras("PowerWeapon")));
         show = Play.Do(Izquierda, "show");

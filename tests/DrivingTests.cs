@@ -14,7 +14,9 @@ public class DrivingTests
         Assert.True(speed > 25, "speed " + speed);
         Assert.True(car.transform.position.x > 100);
         Assert.True(PlayerCar_Script.CurrentGear > 0);
-        Assert.Equal(Mathf.Abs(PlayerCar_Script.EngineRPM / 3000) + 0.2f, car.GetComponent<AudioSource>().pitch, 3);
+        float pitch = car.GetComponent<AudioSource>().pitch;
+        Assert.Equal(Mathf.Abs(PlayerCar_Script.EngineRPM / 3000) + 0.2f, pitch, 3);
+        Assert.Contains($"sound PlayerCar_1(Clone) motor loop pitch {pitch:0.##}", Play.Do("show"));
         Assert.Equal(PlayerCar_Script.VelocidadRigidbody * 3.6f / 2, Play.Find<IndicadorAnalogico>("HUDVelocimetro").Angle, 2);
         Assert.Contains("rotated", Play.Do("show").Split('\n').First(l => l.Contains("aguja")));
         Play.Do("hold 0.5 " + Race.Acelerador + " " + Race.Derecha);
@@ -110,8 +112,7 @@ public class DrivingTests
         Race.Start();
         var camara = Race.Named("Camara_Retrovisor");
         Assert.False(camara.activeSelf);
-        Input.SetTouches(new Touch { position = new Vector2(1220, 492), phase = TouchPhase.Began });
-        Host.Frame();
+        Assert.Contains("camera Camara_Retrovisor", Play.Do("hold 0.1 " + Race.Retrovisor, "show"));
         Assert.True(camara.activeSelf);
         Assert.True(camara.GetComponent<Camera>().projectionMatrix.m00 < 0);
         Assert.False(GL.revertBackfacing);

@@ -37,5 +37,13 @@ public static class Play
     }
 
     public static T Find<T>(string name) where T : Component => GameObject.Find(name)?.GetComponent<T>();
+
+    // Points the game's requests at a closed port of this machine: the ranking server is not there.
+    public static void WithoutServer()
+    {
+        int port;
+        using (var free = new RankingServer(0)) port = free.Port;
+        System.Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+    }
     public static string Scene => Application.loadedLevelName;
 }

@@ -22,7 +22,7 @@ public class LapTests
         Race.Start();
         var show = Play.Do("show");
         Assert.Contains("LAP:  1\nHEALTH:  500\nENGINE:  250\nVEHICLES: 0\nCRONO: 03:29", show);
-        Assert.True(GameObject.FindGameObjectWithTag("ObjetoMusicaFondo").GetComponent<AudioSource>().mute);
+        Assert.Contains("sound MusicaFondo musica loop muted pitch 1", show);
         Assert.Equal(3, Grupos().Length);
         var logica = Play.Find<GameLogic>("GameLogic");
         var antes = Grupos();

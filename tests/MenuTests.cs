@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -30,7 +32,7 @@ public class MenuTests
         Assert.Single(todas);
         Assert.Same(musica, todas[0]);
         var audio = musica.GetComponent<AudioSource>();
-        Assert.True(audio.loop && audio.isPlaying && !audio.mute);
+        Assert.Contains("sound MusicaFondo musica loop pitch 1", Play.Do("show"));
         Assert.Single(audio.played);
         VariablesGlobales.ReproducirMusica = false;
         Play.Do("wait 0.1");
@@ -77,8 +79,17 @@ public class MenuTests
         Play.Boot("MENU_PRINCIPAL");
         Play.Do("wait 0.1");
         Assert.Equal(new[] { "[load] MENU_PRINCIPAL", "[log] Publicidad.IniciarIntersticialAdmob" }, Play.Out);
-        Play.Do("tap 1000 180", "wait 0.5", "tap 1000 443", "wait 0.1");
+        // The start program ends at the exit: no frame and no command runs after it.
+        Play.Out.Clear();
+        var pantalla = Console.Out;
+        var salida = new StringWriter();
+        Console.SetIn(new StringReader("wait 0.1\ntap 1000 180\nwait 0.5\ntap 1000 443\nshow\n"));
+        Console.SetOut(salida);
+        try { Program.Main(new[] { "MENU_PRINCIPAL" }); }
+        finally { Console.SetOut(pantalla); }
+        Assert.Equal("[quit]", Play.Out.Last());
         Assert.Single(Play.Out, l => l == "[quit]");
+        Assert.Equal("", salida.ToString());
         Assert.Equal("MENU_PRINCIPAL", Play.Scene);
         Play.Boot("MENU_PRINCIPAL");
         Play.Do("wait 0.1", "tap 900 530", "wait 0.5");

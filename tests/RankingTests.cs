@@ -56,9 +56,7 @@ public class RankingTests
     [Fact]
     public void WithoutTheServerTheListIsEmptyStaysPutAndReturnsToTheMainMenu()
     {
-        int puerto;
-        using (var libre = new RankingServer(0)) puerto = libre.Port;
-        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + puerto);
+        Play.WithoutServer();
         try
         {
             Play.Boot("PANTALLA_LISTADO_SCORES_RANKING");

@@ -37,9 +37,28 @@ public class SceneTests
         var show = Play.Do("wait 0.1", "show");
         Assert.Contains("object Boton_1_Ranking at (640, 360)", show);
         Assert.DoesNotContain("object Boton_1 at", show);
-        Play.Do("tap 640 360", "wait 1.1");
-        Assert.Equal("PANTALLA_LISTADO_SCORES_RANKING", Play.Scene);
-        Assert.Equal("DEATH-ARENA", VariablesGlobales.Circuito);
+        Play.WithoutServer();
+        try
+        {
+            Play.Do("tap 640 360", "wait 1.1");
+            Assert.Equal("PANTALLA_LISTADO_SCORES_RANKING", Play.Scene);
+            Assert.Equal("DEATH-ARENA", VariablesGlobales.Circuito);
+        }
+        finally { System.Environment.SetEnvironmentVariable("http_proxy", null); }
+    }
+
+    [Fact]
+    public void AchievementsShowTheirPicturesByTheStoredResultsScrollWithinTheListAndReturnToTheMainMenu()
+    {
+        Play.Boot("PANTALLA_LOGROS", () => { PlayerPrefs.SetInt("CampeonatosGanados", 3); PlayerPrefs.SetString("Logro_5", "Conseguido"); });
+        var show = Play.Do("wait 0.1", "show");
+        var fotos = show.Split('\n').Where(l => l.StartsWith("texture")).Select(l => l.Split('"')[1]).ToArray();
+        Assert.Equal(new[] { "logro_1", "logro_2", "logro_inactivo", "logro_inactivo", "logro_5" }.Concat(Enumerable.Repeat("logro_inactivo", 14)), fotos);
+        Assert.Contains("label \"WIN 1 Championship\" (325.8, 144,", Play.Do("swipe 640 400 640 200", "show"));
+        show = Play.Do("swipe 640 150 640 700", "swipe 640 150 640 700", "swipe 640 150 640 700", "show");
+        Assert.Contains("label \"SUPERATE 450 Km/h\" (325.8, 548,", show);
+        Play.Do("tap 640 50");
+        Assert.Equal("ESCENA_INTERMEDIA_INTERSTICIAL", Play.Scene);
     }
 
     [Fact]

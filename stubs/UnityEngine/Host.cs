@@ -98,6 +98,7 @@ namespace UnityEngine
         {
             foreach (var c in go.components.ToList())
                 if (c is MonoBehaviour mb && !mb.awoken && !mb.destroyed && go.activeInHierarchy) Awake(mb);
+                else if (c is AudioSource a) a.Woken();
         }
 
         static void Awake(MonoBehaviour mb)
@@ -128,6 +129,7 @@ namespace UnityEngine
                     if (!mb.awoken) Awake(mb);
                     else if (mb.enabled) Call(mb, "OnEnable");
                 }
+                else if (c is AudioSource a) a.Woken();
             foreach (var ch in go.transform.children.ToList())
                 if (ch.gameObject.activeSelf) Activated(ch.gameObject);
         }

@@ -16,7 +16,7 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, mute;
+        public bool loop, mute, playOnAwake = true;
         public float pitch = 1, volume = 1;
         public AudioRolloffMode rolloffMode;
         public bool isPlaying { get; private set; }
@@ -26,6 +26,8 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c) => played.Add(c);
         public void PlayOneShot(AudioClip c, float volumeScale) => played.Add(c);
         internal override void Cloned() { played = new List<AudioClip>(); isPlaying = false; }
+        // As its object wakes or comes back on, a source set to play on awake plays its clip.
+        internal void Woken() { if (playOnAwake && clip != null && enabled && !isPlaying) Play(); }
     }
 
     public static class AudioListener

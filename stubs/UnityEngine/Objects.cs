@@ -95,6 +95,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => GetComponent(typeof(T)) as T;
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().Where(c => !c.destroyed).ToArray();
 
         public T[] GetComponentsInChildren<T>() where T : Component
         {
@@ -226,10 +227,15 @@ namespace UnityEngine
             set => localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint(value);
         }
 
+        // A rotation set here is made a unit one first, as the engine does.
         public Quaternion rotation
         {
             get => parentTransform == null ? localRotation : parentTransform.rotation * localRotation;
-            set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
+            set
+            {
+                value = Quaternion.Normalize(value);
+                localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
+            }
         }
 
         public Vector3 eulerAngles => rotation.eulerAngles;

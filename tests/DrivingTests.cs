@@ -65,6 +65,7 @@ public class DrivingTests
         Play.Do("wait 0.06");
         Assert.True(s.Humo_Arena_1.activeSelf);
         Assert.Equal(Color.white, s.Humo_Arena_1.GetComponent<ParticleSystem>().startColor);
+        Assert.Contains("particles RGBA(1, 1, 1, 1)", Play.Do("show").Split('\n').First(l => l.StartsWith("object Humo_Arena_1")));
         Race.Put(car, 0, 200, 90, 10);
         Play.Do("wait 0.06");
         Assert.False(s.Humo_Arena_1.activeSelf);

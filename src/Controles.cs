@@ -255,9 +255,10 @@
             float resize4 = BotonDisparar.guiTexture.pixelInset.width;
             Rect r19 = BotonDisparar.guiTexture.pixelInset;
             BotonDisparar.guiTexture.pixelInset = r19 = new Rect(r19.x,r19.y,r19.width,resize4);
-            // 1280*0.8 = 1024 and 720/3.2 = 225. In the buttons layout this puts the fire button
-            // left of the accelerator column (1079.8), at about the accelerator's height.
-            float posX4 = Screen.width * 0.8f;
+            // 1280 - 182*1.1 - 128*1.1 = 939 and 720/3.2 = 225. In the buttons layout this puts
+            // the fire button left of the accelerator column (1079.8), with a margin of 10% of its
+            // own width, at about the accelerator's height.
+            float posX4 = Screen.width - Screen.width / 7 * 1.1f - tam3W * 1.1f;
             Rect r20 = BotonDisparar.guiTexture.pixelInset;
             BotonDisparar.guiTexture.pixelInset = r20 = new Rect(posX4,r20.y,r20.width,r20.height);
             float posY4 = Screen.height / 3.2f;

@@ -91,6 +91,7 @@ public class InformacionGUICarrera : MonoBehaviour
 		InformacionCarrera = msg;
 		Posicion_Y = Screen.height*0.1f;
 		MostrarMensage = true;
+		StopAllCoroutines();
 		DesactivandoMensage = false;
 	}
 	

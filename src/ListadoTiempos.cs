@@ -52,8 +52,6 @@ public class ListadoTiempos : MonoBehaviour
 
 	public ListadoTiempos()
 	{
-		AnchoPantalla = Screen.width;
-		AnchoFila = Screen.width / 5;
 		selected = -1;
 		inertiaDuration = 0.5f;
 	}
@@ -167,6 +165,8 @@ public class ListadoTiempos : MonoBehaviour
 
 	public virtual void EstablecerParametrosOnGUI()
 	{
+		AnchoPantalla = Screen.width;
+		AnchoFila = Screen.width / 5;
 		MiSkinTABLA.label.fontSize = Screen.width / 60;
 		MiSkinTABLACABECERA.label.fontSize = Screen.width / 60;
 		MiSkinTABLAVACIA.label.fontSize = Screen.width / 60;

@@ -44,9 +44,6 @@ public class ManejadorPantallaIntroducirDatos : MonoBehaviour {
 	{
 		//Inicializamos las variables
 		NombreIntroducidoTextField = "Enter name";
-		AnchoTextField = Screen.width/4;
-		PosX =  Screen.width/2- AnchoTextField/2;
-		PosY =  Screen.height/3 ;
 
 	}
 	
@@ -214,7 +211,7 @@ public class ManejadorPantallaIntroducirDatos : MonoBehaviour {
     WWW w = new WWW(url, form);
     ObjetoTextoMensajeConectando.SetActive(true);
     yield return w;
-    TextoMensajeConectando.text = "DATA RECEIVED!!!";
+    TextoMensajeConectando.text = w.error == null ? "DATA RECEIVED!!!" : "CONNECTION ERROR!!!";
 
   }	
 	
@@ -453,6 +450,11 @@ public class ManejadorPantallaIntroducirDatos : MonoBehaviour {
 	//Este metodo es utilizado para establecer los parametros de el GUI
 	public virtual void EstablecerParametrosOnGUI()
 	{
+		//El cuadro de texto del nombre
+		AnchoTextField = Screen.width/4;
+		PosX =  Screen.width/2- AnchoTextField/2;
+		PosY =  Screen.height/3 ;
+		
 		//Ancho de la pantalla
 		AnchoPantalla = Screen.width;
 		

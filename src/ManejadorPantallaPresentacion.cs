@@ -14,7 +14,6 @@ float Posicion_X;
 float Posicion_Y;
 
 	public ManejadorPantallaPresentacion (){
-		AnchoPantalla = Screen.width;
 	}
 	
 	
@@ -44,6 +43,7 @@ float Posicion_Y;
 	}
 	
 	public virtual                    void EstablecerParametrosOnGUI (){
+		AnchoPantalla = Screen.width;
 		MiSkin.label.alignment = TextAnchor.MiddleCenter;
 		MiSkin.label.fontSize = Screen.width/30;
 		

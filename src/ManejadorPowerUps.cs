@@ -20,6 +20,7 @@ public class ManejadorPowerUps : MonoBehaviour
 	
 	int Tiempo;//con este tiempo se activaran algunas mejoras.
 	int TiempoPowerUpTime;//incrementar+2sec al llegar powerUp de tiempo
+	int InvulnerablesActivos;//power-ups de invulnerabilidad que siguen en curso
 	
 	public ManejadorPowerUps (){
 		Tiempo = 20;
@@ -151,11 +152,13 @@ public class ManejadorPowerUps : MonoBehaviour
 	
 	public virtual                    IEnumerator POWERUP_Invulnerable (float tiempo){
 		
+		InvulnerablesActivos++;
 		ScriptDamagePlayer.Invulnerable=true;
 		
 		yield return new WaitForSeconds(tiempo);
 		
-		ScriptDamagePlayer.Invulnerable=false;
+		InvulnerablesActivos--;
+		ScriptDamagePlayer.Invulnerable=InvulnerablesActivos>0;
 	}
 	
 	public virtual                    void POWERUP_Tiempo (int tiempo){

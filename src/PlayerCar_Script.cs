@@ -465,6 +465,11 @@ public class PlayerCar_Script : MonoBehaviour {
 					
 					    	EfectoDerrapeAceite(true);
 					}
+				else	//Cualquier otra superficie
+					{
+						ActivarEstelaHumo = false;
+						EfectoDerrapeAceite(false);
+					}
 		}
 		else
 		    {

@@ -22,7 +22,7 @@ public class Rotar : UnityEngine.MonoBehaviour {
 				contador = 0;
 			}
 		}
-		if (RotarDerecha != true) {
+		else if (RotarDerecha != true) {
 			transform.Rotate((-UnityEngine.Vector3.up * UnityEngine.Time.deltaTime) * SpeedRotation);
 			contador = (contador + (2 * UnityEngine.Time.deltaTime));
 			if ((contador > 26)) {

@@ -17,7 +17,7 @@ public class SeguirPlayer : MonoBehaviour {
 		if(PuntoReferenciaMisiles != null){
 			transform.position = new Vector3 (PuntoReferenciaMisiles.transform.position.x, transform.position.y, transform.position.z);
 			transform.position = new Vector3 (transform.position.x , transform.position.y, PuntoReferenciaMisiles.transform.position.z);
-			transform.rotation = new Quaternion (transform.rotation.x, PuntoReferenciaMisiles.transform.rotation.y, transform.rotation.z, transform.rotation.w);
+			transform.rotation = Quaternion.Euler (transform.eulerAngles.x, PuntoReferenciaMisiles.transform.eulerAngles.y, transform.eulerAngles.z);
 		}
 	}
 }

@@ -46,11 +46,11 @@ public class WeaponLauncher : MonoBehaviour {
 			Flash_2.renderer.enabled = false;
 		}
 		
-		FlashRate = FireRate/3;
-		
 		InstanciarBulletsPool ();
 		EstablecerDamageBullets ();
 		EstablecerFireRate (0);
+		
+		FlashRate = FireRate/3;
 	}
 	
 	public void Update (){

@@ -24,7 +24,10 @@ public class CombatTests
         Assert.Equal(8, Balas("BalaAmetralladora").Length);
         Assert.All(Balas("BalaAmetralladora").Concat(Balas("BalaLaser")).Concat(Balas("MisilGrande")), b => Assert.False(b.activeSelf));
         Assert.False(flash.enabled);
-        Input.SetTouches(new Touch { position = new Vector2(1050, 289), phase = TouchPhase.Began });
+        // The accelerator's left edge is beside the fire button, not under it.
+        Play.Do("tap 1100 300");
+        Assert.All(Balas("BalaAmetralladora"), b => Assert.False(b.activeSelf));
+        Input.SetTouches(new Touch { position = new Vector2(1003, 289), phase = TouchPhase.Began });
         Host.Frame();
         Assert.True(flash.enabled);
         Assert.Single(Balas("BalaAmetralladora"), b => b.activeSelf);

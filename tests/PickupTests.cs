@@ -34,9 +34,15 @@ public class PickupTests
         Assert.Equal(0.10f, Armas.FireRate, 3);
         Vida.ApplyDamage(100);
         Assert.Equal(500, Vida.HP);
-        Play.Do("wait 20.1");
+        // A second invulnerability while the first runs lasts its own twenty seconds.
+        Play.Do("wait 10");
+        Recoger("POWERUP_Invulnerable");
+        Play.Do("wait 10.1");
         Assert.Equal(250, Coche.EngineTorque);
         Assert.Equal(0.12f, Armas.FireRate, 3);
+        Vida.ApplyDamage(100);
+        Assert.Equal(500, Vida.HP);
+        Play.Do("wait 10");
         Vida.ApplyDamage(100);
         Assert.Equal(400, Vida.HP);
     }

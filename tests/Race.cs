@@ -25,5 +25,5 @@ public static class Race
     }
 
     public const string Acelerador = "1170 330", Freno = "1170 115", Izquierda = "116 115", Derecha = "374 115",
-                        Disparo = "1050 289", Retrovisor = "1220 492";
+                        Disparo = "1003 289", Retrovisor = "1220 492";
 }

@@ -47,6 +47,7 @@ public class RaceSceneTests
         Race.Named("PuntosInstanciarBombas").SetActive(true);
         Play.Do("wait 0.1");
         var coche = Race.Player.transform.position;
+        Assert.Equal(Race.Player.transform.eulerAngles.y, Race.Named("PuntosInstanciarBombas").transform.eulerAngles.y, 0);
         foreach (var punto in Enumerable.Range(1, 5).Select(i => GameObject.Find("PuntoBomba_" + i).transform.position))
             Assert.InRange(Vector3.Distance(new Vector3(punto.x, 0, punto.z), new Vector3(coche.x, 0, coche.z)), 10, 20);
     }

@@ -46,7 +46,7 @@ public class RaceSetupTests
         Assert.Contains("guitexture ControlIZQUIERDA (25, 24, 182, 182)", show);
         Assert.Contains("guitexture ControlDERECHA (283.1, 24, 182, 182)", show);
         Assert.DoesNotContain("ControlMitad", show);
-        Assert.Contains("guitexture ControlDISPARO (1024, 225, 128, 128) alpha 0.5", show);
+        Assert.Contains("guitexture ControlDISPARO (939, 225, 128, 128) alpha 0.5", show);
         Assert.Contains("guitexture ControlRETROVISOR (1177.6, 450, 85, 85) alpha 0.5", show);
 
         Race.Start(() => PlayerPrefs.SetString("Control", "Accelerometer"));
@@ -55,7 +55,7 @@ public class RaceSetupTests
         Assert.Contains("guitexture ControlMitadDerecha (640, 0, 640, 720)", show);
         Assert.DoesNotContain("ControlACELERADOR", show);
         Assert.DoesNotContain("ControlIZQUIERDA", show);
-        Assert.Contains("guitexture ControlDISPARO (1024, 225, 128, 128)", show);
+        Assert.Contains("guitexture ControlDISPARO (939, 225, 128, 128)", show);
         Assert.Contains("guitexture ControlRETROVISOR (1177.6, 450, 85, 85)", show);
     }
 }

@@ -54,11 +54,13 @@ public class RankingTests
     }
 
     [Fact]
-    public void WithoutTheServerTheListIsEmptyStaysPutAndReturnsToTheMainMenu()
+    public void WithoutTheServerAnUploadFailsTheListIsEmptyStaysPutAndReturnsToTheMainMenu()
     {
         Play.WithoutServer();
         try
         {
+            Entrada(1, 1);
+            Assert.Contains("guitext GUITextoMensajeConectando \"CONNECTION ERROR!!!\"", Play.Do("wait 0.1", Subir, "wait 0.1", "show"));
             Play.Boot("PANTALLA_LISTADO_SCORES_RANKING");
             var show = Play.Do("wait 0.2", "show");
             Assert.Contains("label \"VEHICLES DESTROYED\"", show);

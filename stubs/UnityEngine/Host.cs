@@ -432,6 +432,11 @@ namespace UnityEngine
             return r;
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            foreach (var r in routines) if (r.owner == owner) r.done = true;
+        }
+
         static void Step(Routine r)
         {
             r.request = null;

@@ -1,6 +1,7 @@
 // Stand-in for the engine's sound, rendering and web types, as plain data: an AudioSource remembers
 // what it played, renderers and materials keep their values, and WWW makes a real HTTP POST of its
-// form through the machine's proxy setting (http_proxy), giving empty text when the request fails.
+// form through the machine's proxy setting (http_proxy), giving empty text and an error when the
+// request fails.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -83,7 +84,7 @@ namespace UnityEngine
     public sealed class WWW
     {
         static readonly Dictionary<string, HttpClient> clients = new Dictionary<string, HttpClient>();
-        readonly Task<string> request;
+        readonly Task<(string text, string error)> request;
 
         public WWW(string url, WWWForm form)
         {
@@ -106,18 +107,21 @@ namespace UnityEngine
             }
         }
 
-        static async Task<string> Send(string url, WWWForm form)
+        // The page's text, or an empty text and what went wrong.
+        static async Task<(string, string)> Send(string url, WWWForm form)
         {
             try
             {
                 using (var response = await Client().PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false))
-                    return response.IsSuccessStatusCode ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : "";
+                    return response.IsSuccessStatusCode ? (await response.Content.ReadAsStringAsync().ConfigureAwait(false), null)
+                                                         : ("", (int)response.StatusCode + " " + response.ReasonPhrase);
             }
-            catch (Exception) { return ""; }
+            catch (Exception e) { return ("", e.Message); }
         }
 
         public bool isDone => request.IsCompleted;
-        public string text => request.IsCompleted ? request.Result : "";
+        public string text => request.IsCompleted ? request.Result.text : "";
+        public string error => request.IsCompleted ? request.Result.error : null;
         internal void Wait() => request.Wait(TimeSpan.FromSeconds(20));
     }
 }

@@ -184,6 +184,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Host.StopCoroutines(this);
     }
 
     public sealed class Transform : Component

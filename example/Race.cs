@@ -337,7 +337,7 @@ public static partial class Levels
         mp.BotonMenuPrincipal = Gui("BotonMenuPrincipalPausa").gameObject;
 
         var muros = Obj("CombinadorMuros");
-        muros.AddComponent<m>().Malla = p.malla;
+        muros.AddComponent<CombinadorMallasMuros>().Malla = p.malla;
         muros.AddComponent<CombineChildren>().enabled = false;
         Obj("PoolHumo").AddComponent<PoolHumo>().PrefabHumo = p.humo;
         Obj("MostrarFPS").AddComponent<MostrarFPS>().MiSkin = Skin("skin_fps");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class m : MonoBehaviour {
+public class CombinadorMallasMuros : MonoBehaviour {
 
 	//Combinador de mallas de muros
 	

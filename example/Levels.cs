@@ -109,7 +109,7 @@ public static partial class Levels
         m.ImagenBotonPromocional = Gui("BotonPromocional");
         m.Titulo = Gui("Titulo");
         var mas = Obj("MasJuegos").AddComponent<BotonMasJuegos>();
-        mas.bs = Gui("BotonMasJuegos").gameObject;
+        mas.ObjetoBotonMasJuegos = Gui("BotonMasJuegos").gameObject;
         mas.BotonMasJuegosWELRORIA = Gui("BotonMasJuegosDesarrollador").gameObject;
     }
 

@@ -49,7 +49,7 @@ public static partial class Levels
         mover.Speed = 80;
         go.AddComponent<BulletRespawn>();
         var d = go.AddComponent<Damage>();
-        d.aq = dano;
+        d.CantidadDamage = dano;
         d.Effect = efecto;
         d.Explosive = explosiva;
         return go;

@@ -1,12 +1,14 @@
 using System;
 using UnityEngine;
+using UnityEngine.Serialization;
 
 [Serializable]
 public class BotonMasJuegos : MonoBehaviour
 {
 	private GUITexture ImagenBotonMasJuegos;
 	private bool BotonMasJuegosPulsado;	
-	public GameObject bs;
+	[FormerlySerializedAs("bs")]
+	public GameObject ObjetoBotonMasJuegos;
 
 	private GUITexture ImagenBotonMasJuegosWELRORIA;
 	private bool BotonMasJuegosPulsadoWELRORIA;	
@@ -64,7 +66,7 @@ public class BotonMasJuegos : MonoBehaviour
 
 	public void SituarBotones() {
 		// Boton Mas Juegos
-		ImagenBotonMasJuegos = (GUITexture)bs.GetComponent(typeof(GUITexture));
+		ImagenBotonMasJuegos = (GUITexture)ObjetoBotonMasJuegos.GetComponent(typeof(GUITexture));
 					
 		// ALPHA
 		float AlphaColor = 0.7F;

@@ -1,7 +1,9 @@
 using UnityEngine;
+using UnityEngine.Serialization;
 [System.Serializable]
 public class Damage : MonoBehaviour {
-	public int aq;
+	[FormerlySerializedAs("aq")]
+	public int CantidadDamage;
 	public GameObject Effect;
 	public bool Explosive;
 	private BulletRespawn ScriptRespawnBullet;
@@ -18,7 +20,7 @@ public class Damage : MonoBehaviour {
 	
 	public void NormalDamage (Collision collision){
 		if (collision.gameObject.GetComponent(typeof(DamageManager))){
-			((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(aq);
+			((DamageManager)collision.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(CantidadDamage);
 		}
 	}
 	
@@ -38,6 +40,6 @@ public class Damage : MonoBehaviour {
 		
 	//INICIALIZACION DE VARIABLES DE LA CLASE
 	public Damage () { 
-	aq = 20; 
+	CantidadDamage = 20; 
 	}
 }

@@ -278,3 +278,13 @@ namespace UnityEngine
         public RequireComponent(Type type) { this.type = type; }
     }
 }
+
+namespace UnityEngine.Serialization
+{
+    // Names a field's earlier name, so that saved scenes still hand their value to the renamed field.
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class FormerlySerializedAsAttribute : Attribute
+    {
+        public FormerlySerializedAsAttribute(string oldName) { }
+    }
+}

@@ -187,12 +187,6 @@
             }
             else if(Control == "Accelerometer")
             {
-                //Buttons
-                GUITexture BtnDerecha = (GUITexture) BotonMitadDerecha.GetComponent(typeof(GUITexture));
-                // Both areas are moved through their GUITextures via the GameObject's guiTexture,
-                // so these locals are unused later in this branch.
-                GUITexture BtnIzquierda = (GUITexture) BotonMitadIzquierda.GetComponent(typeof(GUITexture));
-                
                 //BotonMitadIzquierda
                 BotonMitadIzquierda.transform.position = Vector3.zero;
                 BotonMitadIzquierda.transform.localScale = Vector3.zero;

@@ -7,8 +7,7 @@ public class Explosivo : MonoBehaviour {
 	public GameObject Effect;
 
 	public void FixedUpdate (){
-		bool ActivarIfExpansiva = true;
-		if(ActivarOndaExpansiva == ActivarIfExpansiva){
+		if(ActivarOndaExpansiva){
 			ActivarOndaExpansiva = false;
 			Vector3 explosionPos = transform.position;
 			Collider[] EnemiesOnRange = Physics.OverlapSphere (explosionPos, radius);

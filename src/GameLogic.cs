@@ -208,8 +208,6 @@ public class GameLogic : MonoBehaviour
 	public string Cronometro()
     {
 
-        // A fixed true, so the comparison below is just a test of FinalCarrera.
-        bool FinCarrera = true;
 		// CronometroCarrera
         TiempoVuelta = TiempoTotal - Time.time;
         int min = (int)(TiempoVuelta / 60);
@@ -217,7 +215,7 @@ public class GameLogic : MonoBehaviour
         textTime = string.Format("{0:00}:{1:00}", min, sec);
 
         // After game over the display is forced to 00:00, whatever the clock holds.
-        if (FinalCarrera == FinCarrera)
+        if (FinalCarrera)
             textTime = "00:00";
 		
 		return textTime;

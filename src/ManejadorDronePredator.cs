@@ -17,7 +17,7 @@ public class ManejadorDronePredator : MonoBehaviour {
 			GameObject PuntoInstanciacion = PuntosInstanciarBombas[Random.Range(0, 5)];
 			
 			Instantiate(Rayo, PuntoInstanciacion.transform.position, PuntoInstanciacion.transform.rotation);
-			GameObject Clon = (GameObject)Instantiate(Misil, PuntoInstanciacion.transform.position, PuntoInstanciacion.transform.rotation);
+			Instantiate(Misil, PuntoInstanciacion.transform.position, PuntoInstanciacion.transform.rotation);
 			
 			RetardoEntreBombardeos = Random.Range (5, 10);
 			

@@ -27,8 +27,7 @@ public class ManejadorMusicaFondo : MonoBehaviour
 		//Buscamos si existen más objetos cuya etiqueta sea mediante la palabra "ObjetoMusicaFondo"
 		//de este modo controlamos que no haya duplicidades de objetos de música fondo en la misma escena
 		//que nos produzca duplicidades de reproducción de sonido en momentos inadecuados.
-		GameObject[] objs = null;
-		objs = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
+		GameObject[] objs = GameObject.FindGameObjectsWithTag("ObjetoMusicaFondo");
 		//Si encuentra más de un objeto de este tipo destruirá el objeto de esta clase para que no se produzca
 		//reproducción duplicada de sonidos en cualquier escena del videojuego.
 		if(objs.Length > 1)

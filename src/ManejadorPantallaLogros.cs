@@ -195,8 +195,6 @@ public class ManejadorPantallaLogros : MonoBehaviour {
 	
 	void Update() {		
 		// Háptica de las imágenes
-		bool valiniy;
-		valiniy = true;
 		
 		if (Input.touchCount > 0)
 			{
@@ -230,7 +228,7 @@ public class ManejadorPantallaLogros : MonoBehaviour {
 		}
 		
 		// Transparencia cuando se levanta el dedo
-		if (Input.touchCount == 0 && BotonMainMenuPulsado == valiniy) {					  
+		if (Input.touchCount == 0 && BotonMainMenuPulsado) {					  
 			float v = 0.7F;
 			Color c = ImagenBotonMainMenu.color;
 			c.a = v;

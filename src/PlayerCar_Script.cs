@@ -186,7 +186,6 @@ public class PlayerCar_Script : MonoBehaviour {
 	public virtual void ControlAcelerometro (){
 	
 		int i;
-		float w = -1.5f;
 		
 		if(Mathf.Abs(Input.acceleration.x) > 0.05f)
 			GiroGradual();
@@ -203,7 +202,7 @@ public class PlayerCar_Script : MonoBehaviour {
 				Velocidad = 1;
 				BotonAceleradorPulsado = true;
 			} else if (ImagenBotonMitadIzquierda.HitTest(Input.GetTouch(i).position)) {
-				Velocidad = (int) w;
+				Velocidad = -1;
 				BotonFrenarPulsado = true;
 			}
 			
@@ -224,7 +223,6 @@ public class PlayerCar_Script : MonoBehaviour {
 	public virtual void ControlBotones (){
 	
 		int i;
-		float cx = -1.5f;
 		
 		for (i = 0; i < Input.touchCount; i++) {
 			
@@ -236,7 +234,7 @@ public class PlayerCar_Script : MonoBehaviour {
 	        	}
 	        	else if (ImagenBotonFRENAR.HitTest(Input.GetTouch(i).position))
 	        	{
-	            		Velocidad = (int) cx;
+	            		Velocidad = -1;
 	            		BotonFrenarPulsado = true;
 	        	}
 	        	else if (ImagenBotonIZQUIERDA.HitTest(Input.GetTouch(i).position))

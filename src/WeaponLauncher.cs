@@ -56,8 +56,7 @@ public class WeaponLauncher : MonoBehaviour {
 	public void Update (){
 		//FX
 		//ShootingFlash
-		bool True = true;
-		if(FlashActivo == True){
+		if(FlashActivo == true){
 			if(Time.time > NextFlashTime){
 				
 				Flash.renderer.enabled = false;
@@ -73,7 +72,7 @@ public class WeaponLauncher : MonoBehaviour {
 			}
 		}
 		
-		if(Disparar && BotonDisparoPulsado == True) Shoot();
+		if(Disparar && BotonDisparoPulsado == true) Shoot();
 		BotonDisparoPulsado = false;
 	}
 

@@ -16,12 +16,12 @@ public class DamageExplosion : MonoBehaviour {
 				continue;
 			}
 			
-			if(((Collider)Enemy).gameObject.GetComponent(typeof(DamageManager))){
-				if(((Collider)Enemy).gameObject.GetComponent(typeof(DamageManager))) ((DamageManager)((Collider)Enemy).gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(Damage);
+			if(Enemy.gameObject.GetComponent(typeof(DamageManager))){
+				if(Enemy.gameObject.GetComponent(typeof(DamageManager))) ((DamageManager)Enemy.gameObject.GetComponent(typeof(DamageManager))).ApplyDamage(Damage);
 			}
 			
-			if(((Collider)Enemy).rigidbody)
-				((Collider)Enemy).rigidbody.AddExplosionForce(ExplosionForce, transform.position, ExplosionRadius, 3);
+			if(Enemy.rigidbody)
+				Enemy.rigidbody.AddExplosionForce(ExplosionForce, transform.position, ExplosionRadius, 3);
 		}
 	}
 	

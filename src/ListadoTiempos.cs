@@ -115,7 +115,7 @@ public class ListadoTiempos : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUILayout.Space(Screen.height / 6);
-		scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(Screen.width), GUILayout.Height((float)Screen.height * 0.5f));
+		scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(Screen.width), GUILayout.Height(Screen.height * 0.5f));
 		GUILayout.BeginHorizontal();
 		GUI.skin = MiSkinTABLAVACIA;
 		GUILayout.Label(string.Empty, GUILayout.Width(AnchoFila * 0.4f));
@@ -176,7 +176,7 @@ public class ListadoTiempos : MonoBehaviour
 		Ancho_GUI_CIRCUITO = Screen.width / 2;
 		Alto_GUI_CIRCUITO = Screen.width / 5;
 		Posicion_X_CIRCUITO = AnchoPantalla / 2 - Ancho_GUI_CIRCUITO / 2;
-		Posicion_Y_CIRCUITO = (float)Screen.height * -0.12f;
+		Posicion_Y_CIRCUITO = Screen.height * -0.12f;
 	}
 
 	public virtual IEnumerator show_highscore(string circuito)
@@ -191,7 +191,7 @@ public class ListadoTiempos : MonoBehaviour
 			Debug.Log("ERROR");
 		}
 		yield return w;
-		received_data = (UnityScript.Lang.Array)(System.Array)System.Text.RegularExpressions.Regex.Split(w.text, "</next>");
+		received_data = System.Text.RegularExpressions.Regex.Split(w.text, "</next>");
 		NumeroScores = (received_data.length - 1) / 3;
 	}
 
@@ -218,7 +218,7 @@ public class ListadoTiempos : MonoBehaviour
 		Rect pixelInset3 = ImagenBotonMenuPrincipal.guiTexture.pixelInset;
 		pixelInset3.x = xBoton;
 		ImagenBotonMenuPrincipal.guiTexture.pixelInset = pixelInset3;
-		float yBoton = (float)Screen.height / 5.5f;
+		float yBoton = Screen.height / 5.5f;
 		Rect pixelInset4 = ImagenBotonMenuPrincipal.guiTexture.pixelInset;
 		pixelInset4.y = yBoton;
 		ImagenBotonMenuPrincipal.guiTexture.pixelInset = pixelInset4;
@@ -227,7 +227,7 @@ public class ListadoTiempos : MonoBehaviour
 		posicionTitulo.z = 1f;
 		Titulo.transform.position = posicionTitulo;
 		Titulo.transform.localScale = Vector3.zero;
-		float anchoTitulo = (float)Screen.width * 0.7f;
+		float anchoTitulo = Screen.width * 0.7f;
 		Rect pixelInset5 = Titulo.guiTexture.pixelInset;
 		pixelInset5.width = anchoTitulo;
 		Titulo.guiTexture.pixelInset = pixelInset5;
@@ -235,11 +235,11 @@ public class ListadoTiempos : MonoBehaviour
 		Rect pixelInset6 = Titulo.guiTexture.pixelInset;
 		pixelInset6.height = altoTitulo;
 		Titulo.guiTexture.pixelInset = pixelInset6;
-		float xTitulo = (float)Screen.width * 0.02f;
+		float xTitulo = Screen.width * 0.02f;
 		Rect pixelInset7 = Titulo.guiTexture.pixelInset;
 		pixelInset7.x = xTitulo;
 		Titulo.guiTexture.pixelInset = pixelInset7;
-		float yTitulo = (float)Screen.height * 0.98f - Titulo.guiTexture.pixelInset.height;
+		float yTitulo = Screen.height * 0.98f - Titulo.guiTexture.pixelInset.height;
 		Rect pixelInset8 = Titulo.guiTexture.pixelInset;
 		pixelInset8.y = yTitulo;
 		Titulo.guiTexture.pixelInset = pixelInset8;

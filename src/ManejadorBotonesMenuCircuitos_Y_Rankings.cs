@@ -32,7 +32,7 @@ public class ManejadorBotonesMenuCircuitos_Y_Rankings : UnityEngine.MonoBehaviou
 		UnityEngine.RaycastHit impacto = new UnityEngine.RaycastHit();
 		for (int i = 0; (i < UnityEngine.Input.touchCount); i = (i + 1)) {
 			UnityEngine.Ray rayo = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.GetTouch(i).position);
-			if (UnityEngine.Physics.Raycast(rayo, out impacto, (float)1000000)) {
+			if (UnityEngine.Physics.Raycast(rayo, out impacto, 1000000)) {
 				UnityEngine.GameObject boton = impacto.collider.gameObject;
 				if (boton.name == "Boton_1") {
 					UnityEngine.Color color = boton.renderer.material.color;
@@ -138,7 +138,7 @@ public class ManejadorBotonesMenuCircuitos_Y_Rankings : UnityEngine.MonoBehaviou
 		if (!CargandoEscena) {
 			CargandoEscena = true;
 			EfectoSonidoBoton.PlayOneShot(EfectoSonidoBoton.clip);
-			yield return new UnityEngine.WaitForSeconds((float)1);
+			yield return new UnityEngine.WaitForSeconds(1);
 			UnityEngine.Application.LoadLevel(NombreEscena);
 		}
 	}

@@ -11,7 +11,7 @@ public class MirarPlayer : UnityEngine.MonoBehaviour {
 		Player = UnityEngine.GameObject.FindGameObjectWithTag("Player");
 	}
 	public virtual void Update() {
-		if (((bool)(Player))) {
+		if (Player) {
 			transform.LookAt(Player.transform.position);
 		}
 	}

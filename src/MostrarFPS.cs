@@ -23,7 +23,7 @@ public class MostrarFPS : UnityEngine.MonoBehaviour {
 		Ancho_GUI_FRAMES = (UnityEngine.Screen.width / 5);
 		Alto_GUI_FRAMES = (UnityEngine.Screen.width / 5);
 		Posicion_X_FRAMES = (Ancho_Pantalla / 1.3f);
-		Posicion_Y_FRAMES = ((float)(UnityEngine.Screen.height) / 3.8f);
+		Posicion_Y_FRAMES = (UnityEngine.Screen.height / 3.8f);
 	}
 	public virtual void Start() {
 		timeleft = updateInterval;

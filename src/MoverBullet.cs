@@ -18,7 +18,7 @@ public class MoverBullet : MonoBehaviour {
 	// Update is called once per frame
 	public void Update ()
 	{
-		rigidbody.velocity = rigidbody.velocity + transform.forward* Time.deltaTime * (float)Speed;
+		rigidbody.velocity = rigidbody.velocity + transform.forward* Time.deltaTime * Speed;
 		if (Time.time > TiempoDesactivar)
 			ScriptRespawnBullet.RespawnBullet();
 	}

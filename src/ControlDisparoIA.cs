@@ -77,7 +77,7 @@ public class ControlDisparoIA : MonoBehaviour {
 	public void InstanciarBulletsPool () {
 		//Bullets
 		ArrayBullets = new GameObject[8];
-		for (int i = 0; i < 8; i++){
+		for (int i = 0; i < ArrayBullets.Length; i++){
 			ArrayBullets[i] = (GameObject)Instantiate(PrefabBullet, PuntoDisparo.transform.position, PuntoDisparo.transform.rotation);
 			ArrayBullets[i].transform.parent = PuntoDisparo.transform;
 			ArrayBullets[i].SetActive(false);

@@ -25,7 +25,7 @@ public class GameLogic : MonoBehaviour
 	public int  Lap=1;
 
 	//Posición actual del player, GLOBALES porque otros scripts las actualizan
-	int i=2;
+	int ContadorSiguienteVuelta=2;
 	/// <summary>
 	/// Static, so the values survive scene loads. Start resets both to 0 at the beginning of each
 	/// race.
@@ -136,9 +136,10 @@ public class GameLogic : MonoBehaviour
 		//Gestionar si el jugador no pasa por tus waypoints y el resto sí
 		ComprobarFalloVuelta();
 		
-		// A lap counts when the first counter reaches i and the second is exactly one behind. On
-		// the first lap, i = 2, so the counter values 2 and 1 complete it and i becomes 3.
-		if(Contador_Coche_Player == i && Contador_Coche_Player_II == Contador_Coche_Player-1) 
+		// A lap counts when the first counter reaches ContadorSiguienteVuelta and the second is
+		// exactly one behind. On the first lap it is 2, so the counter values 2 and 1 complete it
+		// and it becomes 3.
+		if(Contador_Coche_Player == ContadorSiguienteVuelta && Contador_Coche_Player_II == Contador_Coche_Player-1) 
 		{
 			//Vuelta valida, cambiar ubicacion POWERUP y FOREACH 
 			ScriptManejadorPowerUps.CambiarPosicionPOWERUP();
@@ -164,7 +165,7 @@ public class GameLogic : MonoBehaviour
 			VariablesGlobales.NumeroTotalVueltas++;
 				
 			// Settear la siguiente vuelta a completar
-			i++;
+			ContadorSiguienteVuelta++;
 		}
 
 		// Comprobar si la partida acaba

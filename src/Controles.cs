@@ -1,14 +1,5 @@
-    //System.IO
-
     //Unity API
     using UnityEngine;
-
-    //Collections
-
-    //XML
-    using System.Xml.Serialization;
-
-    //Collections
 
     [System.Serializable]
     public class Controles : MonoBehaviour
